@@ -160,7 +160,7 @@ namespace AMP1_8_M
 
 		public void DeleteOldLogs()
 		{
-			string UserPath = Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), @"Ralvoria\AMP1-8-M", "User");
+			string UserPath = Path.Combine(cProgrammingFiles.InstallRoot, @"Ralvoria\AMP1-8-M", "User");
 
 			ArrayList files = null;
 			DialogResult result;

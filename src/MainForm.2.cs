@@ -222,7 +222,7 @@ namespace AMP1_8_M
             }
 
             NewIp = UnitIsConnected(NewIp, null);
-            if ((!bSequenceError) && ((byte)teUnitMode.UNIT_MODE_APPLICATION == (byte)Mode))
+            if ((!bSequenceError) && ((byte)teUnitMode.UNIT_MODE_BOOTLOAD == (byte)Mode))
             {
                 bSequenceError = DealWithMissingApplication(ref NewIp, null, ref bChanged);
                 if (!bSequenceError)
@@ -363,7 +363,7 @@ namespace AMP1_8_M
             if (SetupSaveDialog.ShowDialog() == DialogResult.OK) 
             {
                 ConfigFileDirectory = Path.GetDirectoryName(SetupSaveDialog.FileName);
-                if (null != UserSettings.GetNvRam())
+                if (null != (object)UserSettings.GetNvRam())
                 {
                     try
                     {
@@ -561,7 +561,7 @@ namespace AMP1_8_M
 
                     FilePath = Path.Combine(USBDrive.Name, "Ralvoria", FileForm.FileName);
 
-                    if (null != UserSettings.GetNvRam())
+                    if (null != (object)UserSettings.GetNvRam())
                     {
                         try
                         {

@@ -8,7 +8,7 @@ using System.Management;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Threading;
-using AMP1_8_M.Class.USBThumbDrive;
+using static AMP1_8_M.Class.USBThumbDrive;
 
 
 

@@ -40,5 +40,15 @@ namespace AMP1_8_M
             UNIT_MODE_INSTALL_BOOTLOADER,
             UNIT_MODE_ERROR
         };
+
+        /// <summary>
+        /// Column indices of UnitsView.
+        /// </summary>
+        private enum ColAddresses
+        {
+            IP = 0,
+            UnitName = 1,
+            MAC = 2
+        };
     }
 }

@@ -60,13 +60,24 @@ namespace AMP1_8_M
         }
 
         /// <summary>
+        /// The system drive's root; where the system names none (as under Mono), the folder that
+        /// the environment variable AMP1_8_M_ROOT names.
+        /// </summary>
+        public static string InstallRoot
+        {
+            get
+            {
+                return (Environment.SystemDirectory != "") ? Path.GetPathRoot(Environment.SystemDirectory) : Environment.GetEnvironmentVariable("AMP1_8_M_ROOT");
+            }
+        }
+        /// <summary>
         /// Returns the path to the user folder.
         /// </summary>
         public static string UserPath
         {
             get
             {
-                return Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), @"Ralvoria\AMP1-8-M", "User");
+                return Path.Combine(InstallRoot, @"Ralvoria\AMP1-8-M", "User");
             }
         }
         /// <summary>
@@ -76,7 +87,7 @@ namespace AMP1_8_M
         {
             get
             {
-                return Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), @"Ralvoria\AMP1-8-M", "Resources");
+                return Path.Combine(InstallRoot, @"Ralvoria\AMP1-8-M", "Resources");
             }
         }
 
@@ -87,7 +98,7 @@ namespace AMP1_8_M
         {
             get
             {
-                return Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), @"Ralvoria\AMP1-8-M", "ProgrammingFiles");
+                return Path.Combine(InstallRoot, @"Ralvoria\AMP1-8-M", "ProgrammingFiles");
             }
         }
         public string USBPath

@@ -428,23 +428,21 @@ namespace AMP1_8_M.Controls
                 }
             }
 
-            // The boundary lists are rebuilt with dBFS labels for AES and dBr labels for the other
-            // scales. Rows are added in segment order, so index = 16 - value still holds.
-            udTopMidLimit.Items.Clear();
-            udBotMidLimit.Items.Clear();
+            // The boundary lists are relabelled in place, dBFS for AES and dBr for the other
+            // scales. Items follow segment order, so index = 16 - value still holds.
 
             for (int i = 0; i < dsLM.Segment.Count; i++)
             {
                 AMP1_8_M.Class.LevelMeters.SegmentRow segmentTable = dsLM.Segment[i];
                 if (scale == "AES")
                 {
-                    udTopMidLimit.Items.Add(segmentTable.dBFS);
-                    udBotMidLimit.Items.Add(segmentTable.dBFS);
+                    udTopMidLimit.Items[i] = segmentTable.dBFS;
+                    udBotMidLimit.Items[i] = segmentTable.dBFS;
                 }
                 else
                 {
-                    udTopMidLimit.Items.Add(segmentTable.dBr);
-                    udBotMidLimit.Items.Add(segmentTable.dBr);
+                    udTopMidLimit.Items[i] = segmentTable.dBr;
+                    udBotMidLimit.Items[i] = segmentTable.dBr;
                 }
             }
 
