@@ -238,6 +238,8 @@ namespace AMP1_8_M
             tabControl.TabPages.Remove(tabSdi2);
             tabControl.TabPages.Remove(tabPresets);
             tabControl.TabPages.Remove(tabPage3);
+            // Under Mono the page left selected by the removals stays hidden until it is shown.
+            tabControl.SelectedTab.Show();
         }
         #region Update Page events
 
