@@ -416,7 +416,7 @@ namespace AMP1_8_M
         private void btnSetupFactory_Click(object sender, EventArgs e)
         {
             string FilePath = ProgrammingFiles.getLocalProgrammingFileName("848313");
-            FilePath = cProgrammingFiles.ProgrammingPath + "\\" + FilePath;
+            FilePath = cProgrammingFiles.ProgrammingPath + Path.DirectorySeparatorChar + FilePath;
             ReadSettingsFiles(FilePath);
         }
         /************************************************************************/
@@ -843,6 +843,7 @@ namespace AMP1_8_M
                                     if (null == LocalFileName) // If ther is no file then do the ftp download.
                                     {
                                         bResourceUpdate = true;  
+                                        bManagerUpdate = true;
                                     }
                                     else
                                     {

@@ -56,6 +56,8 @@ namespace AMP1_8_M.Tests
 
         private static void AnswerDialogs(MainForm Main)
         {
+            // A form that is shown again (a file dialog, say) is answered again.
+            Handled.RemoveWhere(F => !F.Visible);
             foreach (Form Open in new List<Form>(Application.OpenForms.Cast()))
             {
                 if (Open == Main || !Open.Modal || !Open.Visible || Handled.Contains(Open))

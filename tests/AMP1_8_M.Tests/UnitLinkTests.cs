@@ -26,14 +26,14 @@ namespace AMP1_8_M.Tests
             EnsureListed();
             try
             {
-                Lab("stop 2");
+                TestEnv.Lab("stop 2");
                 App.Call("btnUnitsRefresh_Click", null, EventArgs.Empty);
                 Assert.Null(Row(Ip2));
                 Assert.NotNull(Row(Ip1));
             }
             finally
             {
-                Lab("unit 2");
+                TestEnv.Lab("unit 2");
                 Assert.True(RefreshUntil(() => Row(Ip2) != null), "unit 2 was not found again");
             }
             Assert.Equal(new[] { Ip1, "Unit 1", "00-04-A3-00-00-01", "AMP1-8-M" }, Row(Ip1).Take(4));
@@ -43,7 +43,7 @@ namespace AMP1_8_M.Tests
         [Fact]
         public void SelectingAUnitConnectsReadsItsVersionsAndEnablesItsButtons()
         {
-            EnsureFiles();
+            TestEnv.MakeProgrammingFiles();
             EnsureListed();
             Deselect();
             Assert.False(Enabled("btnUnitsConfigIP"));
@@ -76,12 +76,12 @@ namespace AMP1_8_M.Tests
         [Fact]
         public void SelectingAUnitWithoutApplicationProgramsTheInstallerAndApplicationOnOk()
         {
-            EnsureFiles();
+            TestEnv.MakeProgrammingFiles();
             EnsureListed();
             Deselect();
             // No application, and a bootloader (1.02) too old for the application: the repair
             // has to run the bootloader installer first.
-            Lab("unit 2 --no-app --bl-version 01.02");
+            TestEnv.Lab("unit 2 --no-app --bl-version 01.02");
             int Mark = App.Messages.Count;
             try
             {
@@ -96,7 +96,7 @@ namespace AMP1_8_M.Tests
             finally
             {
                 Deselect();
-                Lab("unit 2");
+                TestEnv.Lab("unit 2");
             }
         }
 
@@ -104,7 +104,7 @@ namespace AMP1_8_M.Tests
         public void LocateByIpAddsAUnitThatWasNotListed()
         {
             EnsureListed();
-            Lab("unit 3");
+            TestEnv.Lab("unit 3");
             int Mark = App.Messages.Count;
             try
             {
@@ -118,7 +118,7 @@ namespace AMP1_8_M.Tests
             finally
             {
                 App.Answer = null;
-                Lab("stop 3");
+                TestEnv.Lab("stop 3");
                 App.Call("btnUnitsRefresh_Click", null, EventArgs.Empty);
             }
         }
@@ -179,7 +179,7 @@ namespace AMP1_8_M.Tests
             {
                 App.Answer = null;
                 Deselect();
-                Lab("unit 2");
+                TestEnv.Lab("unit 2");
                 Assert.True(RefreshUntil(() => Row(Ip2) != null && Row(NewIp) == null), "unit 2 did not come back");
             }
         }
@@ -205,7 +205,7 @@ namespace AMP1_8_M.Tests
         [Fact]
         public void ShowVersionsListsTheUnitsVersionsBesideTheFiles()
         {
-            EnsureFiles();
+            TestEnv.MakeProgrammingFiles();
             EnsureListed();
             Deselect();
             Dictionary<string, string> Labels = null;
@@ -289,7 +289,7 @@ namespace AMP1_8_M.Tests
                 // NAK to the mode query; silence on an open connection; a unit gone from the network.
                 foreach (string Unit in new[] { "unit 2 --nak 32", "unit 2 --mute", "stop 2" })
                 {
-                    Lab(Unit);
+                    TestEnv.Lab(Unit);
                     int Mark = App.Messages.Count;
                     Select(Ip2);
                     Assert.Equal(new[] { "Unresponsive Unit" }, Captions(Mark));
@@ -301,7 +301,7 @@ namespace AMP1_8_M.Tests
             finally
             {
                 Deselect();
-                Lab("unit 2");
+                TestEnv.Lab("unit 2");
             }
             // And the program goes on: the unit is selected once it answers again.
             Select(Ip2);
@@ -312,14 +312,14 @@ namespace AMP1_8_M.Tests
         [Fact]
         public void VersionsAndConfigureIpThatTheUnitRefusesAreReported()
         {
-            EnsureFiles();
+            TestEnv.MakeProgrammingFiles();
             EnsureListed();
             Deselect();
             try
             {
                 // The unit NAKs its version query: selecting and Show Versions both say so, and
                 // the dialog still shows the files' versions.
-                Lab("unit 2 --nak 12");
+                TestEnv.Lab("unit 2 --nak 12");
                 int Mark = App.Messages.Count;
                 Select(Ip2);
                 Assert.Equal(-1, App.Get<int>("UnitIndex"));
@@ -333,7 +333,7 @@ namespace AMP1_8_M.Tests
                 Deselect();
 
                 // The unit NAKs the new name: Configure IP reports the failure and sends no address.
-                Lab("unit 2 --nak 14");
+                TestEnv.Lab("unit 2 --nak 14");
                 Mark = App.Messages.Count;
                 Select(Ip2);
                 App.Answer = f => f is UnitConfigureIP ? Configure(f, "10.77.0.31", "Stage Right") : null;
@@ -345,61 +345,11 @@ namespace AMP1_8_M.Tests
             {
                 App.Answer = null;
                 Deselect();
-                Lab("unit 2");
+                TestEnv.Lab("unit 2");
             }
         }
 
         // ---- helpers -----------------------------------------------------------------------
-
-        private static string root;
-
-        /// <summary>The checkout: the folder above the test binaries that holds stubs/lab.</summary>
-        private static string Root
-        {
-            get
-            {
-                if (root == null)
-                {
-                    DirectoryInfo Dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                    while (!File.Exists(Path.Combine(Dir.FullName, "stubs", "lab")))
-                    {
-                        Dir = Dir.Parent;
-                    }
-                    root = Dir.FullName;
-                }
-                return root;
-            }
-        }
-
-        private static void Run(string Program, string Args)
-        {
-            ProcessStartInfo Start = new ProcessStartInfo(Program, Args) { UseShellExecute = false, WorkingDirectory = Root };
-            using (Process P = Process.Start(Start))
-            {
-                Assert.True(P.WaitForExit(60000), Program + " " + Args + " did not finish");
-                Assert.True(P.ExitCode == 0, Program + " " + Args + " failed");
-            }
-        }
-
-        /// <summary>stubs/lab unit N [options] (restart unit N), or stubs/lab stop N.</summary>
-        private static void Lab(string Args)
-        {
-            Run("bash", "stubs/lab " + Args);
-        }
-
-        private static bool filesMade;
-
-        /// <summary>The five programming files in the program's folder, known to the program.</summary>
-        private static void EnsureFiles()
-        {
-            TestEnv.Init();
-            if (!filesMade)
-            {
-                Run("/usr/bin/python3", "stubs/ftpfiles.py --prog-only '" + cProgrammingFiles.ProgrammingPath + "'");
-                filesMade = true;
-            }
-            App.Run(() => App.Get<cProgrammingFiles>("ProgrammingFiles").Initialize());
-        }
 
         private static int UnitLogCount(int Unit, string Text, bool SinceLastStart = false)
         {
