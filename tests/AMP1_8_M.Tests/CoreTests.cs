@@ -4,6 +4,10 @@ using Xunit;
 
 namespace AMP1_8_M.Tests
 {
+    /// <summary>
+    /// The program's files are written and read on the main window's thread, which owns the
+    /// log box that cProgrammingFiles logs to.
+    /// </summary>
     public class CoreTests
     {
         [Fact]
@@ -18,9 +22,13 @@ namespace AMP1_8_M.Tests
             string File1 = TestEnv.TempFile("roundtrip.wcfg");
 
             cProgrammingFiles Files = new cProgrammingFiles();
-            Assert.False(Files.Save(File1, Image, cProgrammingFiles.fileTypes.PICSettings, "01.00"));
-            cVersion Version;
-            byte[] Back = Files.Open(File1, out Version);
+            cVersion Version = null;
+            byte[] Back = null;
+            App.Run(() =>
+            {
+                Assert.False(Files.Save(File1, Image, cProgrammingFiles.fileTypes.PICSettings, "01.00"));
+                Back = Files.Open(File1, out Version);
+            });
 
             Assert.Equal(4352, Back.Length);
             Assert.Equal(Image, Back);
@@ -36,13 +44,25 @@ namespace AMP1_8_M.Tests
             TestEnv.Init();
             string File1 = TestEnv.TempFile("corrupt.wcfg");
             cProgrammingFiles Files = new cProgrammingFiles();
-            Files.Save(File1, new cUserSettings().GetBytes(), cProgrammingFiles.fileTypes.PICSettings, "01.00");
+            App.Run(() => Files.Save(File1, new cUserSettings().GetBytes(), cProgrammingFiles.fileTypes.PICSettings, "01.00"));
             byte[] Raw = File.ReadAllBytes(File1);
             Raw[200] ^= 0x5A;
             File.WriteAllBytes(File1, Raw);
 
             cVersion Version;
-            Exception Ex = Assert.ThrowsAny<Exception>(() => Files.Open(File1, out Version));
+            Exception Ex = null;
+            App.Run(() =>
+            {
+                try
+                {
+                    Files.Open(File1, out Version);
+                }
+                catch (Exception E)
+                {
+                    Ex = E;
+                }
+            });
+            Assert.NotNull(Ex);
             Assert.Contains("invalid checksum", Ex.Message);
         }
 

@@ -26,7 +26,7 @@ namespace AMP1_8_M.Tests
                 Directory.CreateDirectory(cProgrammingFiles.UserPath);
                 Directory.CreateDirectory(cProgrammingFiles.ResourcePath);
                 Directory.CreateDirectory(cProgrammingFiles.ProgrammingPath);
-                Log = new LogFile(new TextBox());
+                Log = new LogFile();
                 cProgrammingFiles.SetLogFile(Log);
             }
             return Log;
