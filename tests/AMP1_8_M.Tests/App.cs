@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -58,7 +59,7 @@ namespace AMP1_8_M.Tests
         {
             // A form that is shown again (a file dialog, say) is answered again.
             Handled.RemoveWhere(F => !F.Visible);
-            foreach (Form Open in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form Open in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (Open == Main || !Open.Modal || !Open.Visible || Handled.Contains(Open))
                 {
@@ -112,14 +113,6 @@ namespace AMP1_8_M.Tests
         public static string Log()
         {
             return Form.Logging.GetCurrentLog();
-        }
-
-        private static IEnumerable<Form> Cast(this FormCollection Forms)
-        {
-            foreach (Form F in Forms)
-            {
-                yield return F;
-            }
         }
     }
 }

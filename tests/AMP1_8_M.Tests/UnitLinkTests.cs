@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
+using System.Reflection;
 using System.Windows.Forms;
 using AMP1_8_M.Dialogs;
 using Xunit;
