@@ -85,6 +85,8 @@ namespace AMP1_8_M
 
             foreach (Process proc in System.Diagnostics.Process.GetProcesses())
             {
+                try
+                {
                 if (!String.IsNullOrEmpty(proc.MainWindowTitle))
                 {
                     Logging.WriteToLog(" - " + proc.ProcessName + " : " + proc.MainWindowTitle);
@@ -97,6 +99,8 @@ namespace AMP1_8_M
                         Logging.WriteToLog("Ralvoria Process: " + proc.MainWindowTitle);
                     }
                 }
+                }
+                catch (InvalidOperationException) { } // the process has exited since GetProcesses()
             }
 
             //TCP-Port 9760
