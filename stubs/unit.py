@@ -20,6 +20,7 @@ import argparse
 import datetime
 import ipaddress
 import os
+import re
 import socket
 import struct
 import subprocess
@@ -83,6 +84,13 @@ def version(text):
         major, minor = text.split(".", 1)
         return (int(major, 16) << 8) | int(minor, 16)
     return int(text, 0) if not text.startswith("0") or text[1:2] in ("x", "X", "") else int(text, 10)
+
+
+def image_version(image, default):
+    """Version in the file name tag (..._Vxx.yy.woh) that begins each image stubs/ftpfiles.py
+    makes; default for flash that holds no such tag."""
+    found = re.match(rb"[!-~]*_V([0-9a-fA-F]{2}\.[0-9a-fA-F]{2})\.woh", bytes(image[:32]))
+    return version(found.group(1).decode()) if found else default
 
 
 def mac_bytes(text):
@@ -151,6 +159,7 @@ class Unit:
         self.bootloader = a.no_app          # a unit without application sits in its bootloader
         self.bl_requested = False           # SET_FOR_BOOTLOADER seen, acts at the next reset
         self.bl_version = a.bl_version
+        self.app_version, self.main_version, self.graphics_version = a.app_version, a.main_fpga_version, a.graphics_version
         self.flash = {"main": bytearray(b"\xff" * (1 << 20)),
                       "graphics": bytearray(b"\xff" * (2 << 20)),
                       "pic": bytearray(b"\xff" * (PIC_END - PIC_BASE))}
@@ -160,21 +169,26 @@ class Unit:
     # ---- state changes --------------------------------------------------------------------
     def start_firmware(self, want_bootloader):
         """What the unit runs after a restart: an installer image (jump slot written, or the
-        installer marker in the newly written image) installs a bootloader of at least 3.03 and
-        leaves the unit in bootloader mode without application; a newly written image otherwise
-        becomes the application."""
+        installer marker in the newly written image) installs its bootloader (at least 3.03 when its
+        image has no version tag) and leaves the unit in bootloader mode without application; a
+        newly written image otherwise becomes the application. Each part then reports the version
+        of the image in its flash."""
         pic = self.flash["pic"]
         jump = JUMP_SLOT - PIC_BASE
         image = pic[self.new_image[0]:self.new_image[1]] if self.new_image else b""
+        app = pic[PIC_APP - PIC_BASE:PIC_APP - PIC_BASE + 32]
         if pic[jump:jump + JUMP_LEN] != b"\xff" * JUMP_LEN or self.a.installer_marker in image:
-            self.bl_version = max(self.bl_version, MIN_NEW_BL)
+            self.bl_version = image_version(app, max(self.bl_version, MIN_NEW_BL))
             pic[jump:jump + JUMP_LEN] = b"\xff" * JUMP_LEN
             self.has_app = False
             log("bootloader installer ran: bootloader now %04X, no application" % self.bl_version)
         elif self.new_image:
             self.has_app = True
+            self.app_version = image_version(app, self.a.app_version)
             log("new application image in PIC flash")
         self.new_image = None
+        self.main_version = image_version(self.flash["main"], self.a.main_fpga_version)
+        self.graphics_version = image_version(self.flash["graphics"], self.a.graphics_version)
         self.bootloader = want_bootloader or not self.has_app
         log("mode: %s" % ("bootloader" if self.bootloader else "running"))
 
@@ -226,8 +240,8 @@ class Unit:
     def version_info(self):
         """tsTcpVersionInfo, 38 bytes, versions LSB first, name padded with spaces."""
         a = self.a
-        return struct.pack("<5H3B16s6s3x", a.app_version if self.has_app else 0,
-                           a.nvram_version, a.main_fpga_version, a.graphics_version,
+        return struct.pack("<5H3B16s6s3x", self.app_version if self.has_app else 0,
+                           a.nvram_version, self.main_version, self.graphics_version,
                            self.bl_version, a.hw_version, 1, 0, self.name.ljust(16), a.mac)
 
     def flash_access(self, cmd, body):

@@ -50,11 +50,12 @@ namespace AMP1_8_M.Tests
         [InlineData("btnProgramMainFpga_Click", "btnReadMainFPGA_Click", "848200", "848200_MAIN_FPGA_V01.04.woh", 1 << 20)]
         [InlineData("btnProgramGRPX_Click", "btnReadGrpxFPGA_Click", "848311", "848311_GRPX_8_FPGA_V01.05.woh", 48 << 10)]
         [InlineData("btnProgramPicApp_Click", "btnReadPicApp_Click", "848308", "848308_PIC_8_MAIN_V05.30.woh", 384 << 10)]
-        [InlineData("btnProgramPicBlInstaller_Click", "btnReadPicBlInstaller_Click", "848310", "848310_PIC_8_BL_INST_V03.03.woh", 384 << 10)]
+        [InlineData("btnProgramPicBlInstaller_Click", "btnReadPicBlInstaller_Click", "848310", "848310_PIC_8_BL_INST_V03.04.woh", 384 << 10)]
         public void AProgrammedPartReadsBackAsItsProgrammingFile(string Program, string Read, string PartNumber, string ReadFile, int ReadSize)
         {
             // File versions differ from the unit's, so the read-back file (named with the unit's
-            // version) is told apart from the programming file it replaces.
+            // version) is told apart from the programming file it replaces; the installer's read-back
+            // is named with the bootloader it installed, and told apart by its size.
             TestEnv.MakeProgrammingFiles("--pic-main 05.31 --pic-bl 03.04");
             byte[] Image = OpenImage(PartNumber, null);
             SelectUnit(1);
@@ -86,6 +87,13 @@ namespace AMP1_8_M.Tests
                 Assert.Contains(" - Writing PIC Application", Log);
                 Assert.Contains(" - Writing Graphics Flash", Log);
                 Assert.Contains(" - Writing Main FPGA Flash", Log);
+
+                // The unit now reports the files' versions, so an update as needed writes nothing.
+                App.Run(() => App.Get<RadioButton>("rdoFileUpdateNeeded").Checked = true);
+                Assert.Equal(new[] { "Current Unit Version: " }, Handler("btnProgammingShowVersions_Click"));
+                cVersionSetUnit Unit = App.Get<cVersionSetUnit>("VsUnit");
+                Assert.Equal(new[] { "01.16", "01.12" }, new[] { Unit.MainFpgaVersion.VString, Unit.GraphicsFpgaVersion.VString });
+                Assert.Equal(0, Count(Update("Update not Needed: The software in this unit is already current."), Match));
             }
             finally
             {
