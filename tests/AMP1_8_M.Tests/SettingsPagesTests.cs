@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using Xunit;
 
@@ -6,10 +7,19 @@ namespace AMP1_8_M.Tests
     /// <summary>
     /// The SDI, options and level meter pages as MainForm moves a settings image through them:
     /// LoadUserSettingsIntoForms fills the pages, LoadFormsIntoStructuredData reads them back.
-    /// MainForm is built but never shown, and neither method opens a message box.
+    /// MainForm is built but never shown, and neither method opens a message box. Its constructor
+    /// points the static UnitCommands.Logger at its own log; Dispose points it back at the
+    /// program's, which the tests that read the program's log after this one need.
     /// </summary>
-    public class SettingsPagesTests
+    public class SettingsPagesTests : IDisposable
     {
+        private readonly LogFile ProgramLog = UnitCommands.Logger;
+
+        public void Dispose()
+        {
+            UnitCommands.Logger = ProgramLog;
+        }
+
         private static readonly string[] Names1 = { "Music", "Main", "Dial.", "Eng", "FX 2", "Stems", "VO", "Left", "Crowd", "Amb", "Take(1)", "B/roll", "Comm", "Spare", "Tone", "Ref" };
         private static readonly string[] Names2 = { "Feed", "A", "Feed", "B", "Mix-", "Minus", "Ch 7", "Ch 8", "News", "Desk", "Guest", "Mic", "Host", "Mic", "SAP", "DVS" };
 
