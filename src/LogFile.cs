@@ -85,9 +85,9 @@ namespace AMP1_8_M
 				Directory.CreateDirectory(Path.GetDirectoryName(s));
 			}
 			bool flag = false;
-			// Retries every 10 ms until the file opens, so a file held elsewhere blocks the caller
-			// with no time limit.
-			while (!flag)
+			// Retries every 10 ms, for about a second at most, while the file is held elsewhere.
+			// A file that does not open by then leaves the line out of the file.
+			for (int tries = 0; !flag && tries < 100; tries++)
 			{
 				try
 				{

@@ -327,7 +327,7 @@ namespace AMP1_8_M
                 Logging.LogError(x);
             }
 
-            if ((null != PassBytes) && (6 != PassBytes[0]))
+            if ((null == PassBytes) || (6 != PassBytes[0]))
             {
                 bSequenceErr = true;
             }
@@ -459,12 +459,16 @@ namespace AMP1_8_M
                     string NewFilePath = Path.Combine(USBDrive.Name, "Ralvoria", FileForm.FileName);
                     try
                     {
-                        if (File.Exists(NewFilePath))
+                        // A name that names the same file again leaves the file as it is.
+                        if (!string.Equals(OldFilePath, NewFilePath, StringComparison.OrdinalIgnoreCase))
                         {
-                            File.Delete(NewFilePath);
+                            if (File.Exists(NewFilePath))
+                            {
+                                File.Delete(NewFilePath);
+                            }
+                            File.Copy(OldFilePath, NewFilePath);
+                            File.Delete(OldFilePath);
                         }
-                        File.Copy(OldFilePath, NewFilePath);
-                        File.Delete(OldFilePath);
                         Logging.WriteToLog("­­­Rename File: " + Path.GetFileName(FileForm.FileName));
                     }
                     catch (Exception x)
@@ -882,6 +886,7 @@ namespace AMP1_8_M
                                     {
                                         Logging.LogError(x);
                                         bAllOk = false;
+                                        bBad = true;
                                     }
                                 }
                                 Application.DoEvents();
@@ -906,10 +911,11 @@ namespace AMP1_8_M
                     System.Windows.Forms.MessageBox.Show("All programming files are already current.", "No Update Needed");
                 }
             }
-            else if (!bManagerUpdate)
+            else if (!bManagerUpdate || bBad)
             {
                 System.Windows.Forms.MessageBox.Show("One or more of the FTP updates failed.  See log for details.", "FTP Update Failed",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ProgrammingFiles.Initialize();
             }
             Enabled = true;
 

@@ -280,11 +280,12 @@ namespace AMP1_8_M
 							}
 
 						  // After a failed attempt the unit is reset again. Error then holds only
-						  // whether that reset succeeded, so the next pass can still recover.
+						  // whether that reset succeeded, so the next pass can still recover; after
+						  // the last pass the failure stands.
 						  if (Error)
 						  {
 							  SendManagerVersion();
-							  Error = !ResetUnit(ip);
+							  Error = !ResetUnit(ip) || i == 2;
 						  }
 						}
 					}
@@ -721,12 +722,16 @@ namespace AMP1_8_M
 			{
 				string Cell = USB_FileView.Items[USB_FileView.SelectedIndices[0]].SubItems[1].Text;
 
-				// Read and rename stay disabled for rows whose second column is blank. Once
-				// enabled here, they are not disabled again while the selection remains.
+				// Read and rename are disabled for rows whose second column is blank.
 				if (Cell.Trim() != "")
 				{
 					btnReadFlashDrive.Enabled = true;
 					btnRename.Enabled = true;
+				}
+				else
+				{
+					btnReadFlashDrive.Enabled = false;
+					btnRename.Enabled = false;
 				}
 				btnSaveToFlashDrive.Enabled = SdiFormsHaveValidData;
 			}
@@ -864,15 +869,16 @@ namespace AMP1_8_M
 			btnUnitsRefresh_Click(UnitsRefresh, new EventArgs());
 			setFakeTimeOut(6);
 
-			while (true)
+			// A pass repeats only for a unit still at the link-local address, 10 passes at most.
+			for (int pass = 0; pass < 10; pass++)
 			{
 				int retry = 0;
 				while (UnitsView.Items.Count < i)
 				{
 					UnitsRefresh.PerformClick();
 					setFakeTimeOut(5);
-					// Each inner wait is capped at 10 refresh attempts, after which the code
-					// proceeds with whatever list it has.
+					// Each inner wait is capped at 10 refresh attempts; a list still short of
+					// the earlier count then leaves the addresses as they were.
 					if (retry >= 10) break;
 					retry++;
 				}
@@ -905,9 +911,8 @@ namespace AMP1_8_M
 						}
 					}
 					if (rescan) continue;
-					break;
 				}
-
+				break;
 			}
 			return ds;
 		}
@@ -992,8 +997,6 @@ namespace AMP1_8_M
 		{
 			// The delay is split into steps of one tenth of a second and never drops below 1.
 			// Application.DoEvents keeps the UI responsive and lets the indicator blink.
-			// SpinWait(100) is a short busy spin, so the real duration is not tied to the number
-			// of seconds.
 			if (seconds < 1) seconds = 1;
 			if (indPanel != null)
 				indPanel.BackColor = IndicatorOff;
@@ -1003,7 +1006,7 @@ namespace AMP1_8_M
 				if (indPanel != null)
 					indPanel.BackColor = this.setIndicatorFlash(indPanel.BackColor);
 				Application.DoEvents();
-				Thread.SpinWait(100);
+				Thread.Sleep(100);
 			}
 
 			if (indPanel != null)

@@ -758,6 +758,8 @@ namespace AMP1_8_M
 			{
 				dlgBulkProg = new BulkProgramming(VsBulkProgrammingFiles);
 				Error = FillBulkDataGridView(ref dlgBulkProg);
+				if (Error)
+					dlgBulkProg.Dispose();
 			}
 
 			//-------------------------------------------------------
@@ -949,6 +951,7 @@ namespace AMP1_8_M
 				}
 				catch (Exception)
 				{
+					PingIp.Dispose();
 					return false;
 				}
 				if (PingReply.Status == System.Net.NetworkInformation.IPStatus.Success)
@@ -958,6 +961,7 @@ namespace AMP1_8_M
 				i = i + 1;
 			}
 
+			PingIp.Dispose();
 			return Connected;
 
 		}

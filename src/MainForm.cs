@@ -90,10 +90,9 @@ namespace AMP1_8_M
                 if (!String.IsNullOrEmpty(proc.MainWindowTitle))
                 {
                     Logging.WriteToLog(" - " + proc.ProcessName + " : " + proc.MainWindowTitle);
-                    // The count includes this program's own window, since its title is set to
-                    // contain "Ralvoria" in the constructor. That is why the exit check below
-                    // requires more than one.
-                    if (true == proc.MainWindowTitle.Contains("Ralvoria"))
+                    // This program's own process is left out: its window is not shown yet
+                    // during Load, so any one counted is another Ralvoria program.
+                    if (true == proc.MainWindowTitle.Contains("Ralvoria") && proc.Id != Process.GetCurrentProcess().Id)
                     {
                         ralvoriaProcessCount++;
                         Logging.WriteToLog("Ralvoria Process: " + proc.MainWindowTitle);
@@ -111,9 +110,16 @@ namespace AMP1_8_M
             TcpConnectionInformation[] tcpConnInfoArray = ipGlobalProperties.GetActiveTcpConnections();
             foreach (TcpConnectionInformation tcpi in tcpConnInfoArray)
             {
-                // Only ports that appear in active TCP connections are compared here. A TCP port
-                // that is only listening is not among these connections.
+                // Active TCP connections are compared here, listening ports below.
                 if (tcpi.LocalEndPoint.Port == port)
+                {
+                    isAvailable = false;
+                    break;
+                }
+            }
+            foreach (IPEndPoint tcpl in ipGlobalProperties.GetActiveTcpListeners())
+            {
+                if (tcpl.Port == port)
                 {
                     isAvailable = false;
                     break;
@@ -153,7 +159,7 @@ namespace AMP1_8_M
 
             // Uses the non-short-circuit | so all three conditions are evaluated. Any one of them
             // makes the program close before it touches the network.
-            if (1 < ralvoriaProcessCount | false == isAvailableU | false == isAvailable)
+            if (0 < ralvoriaProcessCount | false == isAvailableU | false == isAvailable)
             {
                 MessageBox.Show("One of the ports used by this program is not available.  This may be due to running multiple Ralvoria applications at one time.  Please close all other running applications, and restart this one.", "Port Unavailable", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 Logging.WriteToLog("Program exiting because port not available or multiple instances running.");
@@ -296,6 +302,7 @@ namespace AMP1_8_M
 
             if (false == error) { Logging.WriteToLog(" -- Version information obtained."); }
             cvd.ShowDialog(this);
+            cvd.Dispose();
             this.Enabled = true;
         }
 

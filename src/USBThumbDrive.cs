@@ -49,8 +49,8 @@ namespace AMP1_8_M
 						ManagementObject partition = First(new ManagementObjectSearcher(
 															string.Format(
 															"associators of {{Win32_DiskDrive.DeviceID='{0}'}} where AssocClass = Win32_DiskDriveToDiskPartition",drive["DeviceID"])));
-						// A drive with no partition or no logical disk, such as an unformatted
-						// stick, is skipped.
+						// A drive with no partition, no logical disk or no volume row, such as an
+						// unformatted stick, is skipped.
 						if (partition != null)
 						{
 							ManagementObject logical = First(
@@ -61,6 +61,8 @@ namespace AMP1_8_M
 							{
 								ManagementObject volume = First(new ManagementObjectSearcher(
 														string.Format("select FreeSpace, Size, VolumeName from Win32_LogicalDisk where Name='{0}'", logical["Name"])));
+								if (volume == null)
+									continue;
 								UsbDisk disk = new UsbDisk(logical["Name"].ToString());
 								disk.Model = drive["Model"].ToString();
 								disk.Volume = volume["VolumeName"].ToString();

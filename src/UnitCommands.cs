@@ -78,8 +78,8 @@ namespace AMP1_8_M
 
             if (tcpClient == null) return;
             // The disconnect is skipped when there is no live link, because UnitSend would only
-            // log an error.
-            if (!tcpClient.Connected) return;
+            // log an error; the dropped client is still closed.
+            if (!tcpClient.Connected) { CloseTcp(); return; }
             Logger.WriteToLog("");
             Logger.WriteToLog(" Sending TCP Disconnect");
             DefaultIpAddressOk = false;
@@ -344,6 +344,12 @@ namespace AMP1_8_M
                 else
                 {
                     Logger.WriteToLog("\n - First byte response was incorrect: 0x" + FullResponse[0].ToString("x"));
+                    // flush the RX buffer, so the next command does not take the rest as its reply
+                    while (stream.DataAvailable)
+                    {
+                        stream.Read(FullResponse, 0, FullResponse.Length);
+                        System.Threading.Thread.Sleep(100);
+                    }
                 }
 
 

@@ -236,6 +236,10 @@ namespace AMP1_8_M
             // Fields are the sender IP followed by the reply lines. The third field (t[2]) is the
             // key for duplicate rows, not the sender IP.
             string[] t = s.Split('\n');
+            // Fixes the row at five columns: longer replies are cut and shorter ones padded, so a
+            // short reply has a (null) key and no type.
+            Array.Resize(ref t, 5);
+            t[3] = t[3] ?? "";
             bool found = false;
             for(int i = 0; i < ResultsView.Items.Count;i++)
             {
@@ -245,8 +249,6 @@ namespace AMP1_8_M
 
             if (!found)
             {
-                // Fixes the row at five columns: longer replies are cut and shorter ones padded.
-                Array.Resize(ref t, 5);
                 // If t[3] contains "MADIe", it is renamed before the next test, so that name wins
                 // even when "DHCP/Power" also appears.
                 if (t[3].Contains("MADIe"))

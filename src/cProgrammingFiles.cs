@@ -809,10 +809,10 @@ namespace AMP1_8_M
         /// <returns></returns>
         private static string RemovePadding(string segment)
         {
-            // Keeps everything from the ':' on. The ':' is then still at the start, so TrimStart
-            // removes no leading underscores. Throws if the segment has no ':'.
+            // Keeps everything from the ':' on, then drops the ':' and the underscores after it.
+            // Throws if the segment has no ':'.
             string s = segment.Substring(segment.IndexOf(':'), segment.Length - segment.IndexOf(':'));
-            s = s.TrimStart(('_'));							// Beginning of string
+            s = s.TrimStart(':', '_');							// Beginning of string
             s = s.TrimEnd(('_'));								// End of string
             return s;
         }

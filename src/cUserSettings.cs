@@ -102,11 +102,10 @@ namespace AMP1_8_M
 				System.Runtime.InteropServices.Marshal.Copy(Bytes, 0, p, Bytes.Length);
 				this.UserSettingsStruct.NvRam = (tsNvRam)System.Runtime.InteropServices.Marshal.PtrToStructure(p, typeof(tsNvRam));
 				System.Runtime.InteropServices.Marshal.FreeHGlobal(p);
-			}
 
-			// This runs even when the byte count did not match and NvRam was left as it was, so
-			// every load attempt clears all presets.
-			this.InvalidatePresets();
+				// Presets are marked invalid only when an NvRam was loaded.
+				this.InvalidatePresets();
+			}
 		}
 
 		public tsNvRam GetNvRam()

@@ -59,7 +59,7 @@ namespace AMP1_8_M
                 BootloaderVersion.SetMsbLsb(Info.BootloaderVersionMsb, Info.BootloaderVersionLsb);
                 MainHardwareVersion.SetMsbLsb(0, Info.MainHardwareVersion);
                 GraphicsHardwareVersion.SetMsbLsb(0, Info.GraphicsHardwareVersion);
-                UnitName = Encoding.Default.GetString(Info.UnitName).Trim();
+                UnitName = Encoding.Default.GetString(Info.UnitName).Trim(' ', '\0');
                 MacAddress = BitConverter.ToString(Info.MacAddress);
             }
         }

@@ -210,6 +210,7 @@ class Unit:
             self.start_firmware(self.bl_requested and not run_application)
             self.bl_requested = False
             self.apply_ip()
+            self.a.nak.extend(self.a.nak_after_restart)
         self.away.clear()
         log("back")
 
@@ -446,6 +447,8 @@ def main():
                    help="text that marks a written PIC image as the bootloader installer (default %(default)s)")
     p.add_argument("--nak", type=lambda s: int(s, 0), action="append", default=[], metavar="CMD",
                    help="answer NAK to this command code (repeatable)")
+    p.add_argument("--nak-after-restart", type=lambda s: int(s, 0), action="append", default=[], metavar="CMD",
+                   help="answer NAK to this command code once the unit has restarted (repeatable)")
     p.add_argument("--corrupt-reads", action="store_true", help="flip the first byte of every flash read")
     p.add_argument("--mute", action="store_true", help="accept TCP connections but never answer")
     p.add_argument("--reset-delay", type=float, default=1.5, help="seconds away after a reset (default %(default)s)")

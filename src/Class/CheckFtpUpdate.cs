@@ -47,10 +47,11 @@ namespace AMP1_8_M.Class
             Request.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
             Request.Method = "RETR";
 
-            StreamReader Reader = new StreamReader(Request.GetResponse().GetResponseStream());
-            FileStream Target = new FileStream(TargetPath, FileMode.CreateNew);
-            Reader.BaseStream.CopyTo(Target);
-            Target.Close();
+            using (StreamReader Reader = new StreamReader(Request.GetResponse().GetResponseStream()))
+            using (FileStream Target = new FileStream(TargetPath, FileMode.CreateNew))
+            {
+                Reader.BaseStream.CopyTo(Target);
+            }
         }
     }
 }

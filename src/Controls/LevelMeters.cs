@@ -80,6 +80,7 @@ namespace AMP1_8_M.Controls
             Assembly assem = Assembly.GetExecutingAssembly();
             System.IO.Stream stream = assem.GetManifestResourceStream("AMP1_8_M.Data.MeterData.xml");
             dsLM.ReadXml(stream);
+            stream.Dispose();
 
             LoadControlValues();
             LoadDefaultScale("AES");
@@ -329,6 +330,15 @@ namespace AMP1_8_M.Controls
 
             UpdateTopMidLimit();
             UpdateBottomMidLimit();
+
+            // The boundary lists take the labels of the loaded scale, as LoadDefaultScale gives
+            // them. The lists already stand at the loaded values, so their handlers keep them.
+            bool aes = "AES" == (String)selMeterScale.Items[selMeterScale.SelectedIndex];
+            for (int i = 0; i < dsLM.Segment.Count; i++)
+            {
+                udTopMidLimit.Items[i] = aes ? dsLM.Segment[i].dBFS : dsLM.Segment[i].dBr;
+                udBotMidLimit.Items[i] = udTopMidLimit.Items[i];
+            }
 
             // Reference list index k shows the value -k, so the stored value (0 or below) maps to
             // its absolute value. For example, -18 maps to index 18.
@@ -976,7 +986,7 @@ namespace AMP1_8_M.Controls
             this.groupBox1.TabIndex = 6;
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Level Meters";
-            this.groupBox1.Enter += new System.EventHandler(this.levelMeters_Load);
+            this.Load += new System.EventHandler(this.levelMeters_Load);
             // 
             // udTopMidLimit
             // 

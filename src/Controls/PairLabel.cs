@@ -78,7 +78,8 @@ namespace AMP1_8_M.Controls
         private void PairLabel_Load(object sender, EventArgs e)
         {
             // Create the ToolTip for both text boxes.
-            ToolTip toolTip1 = new ToolTip();
+            components = new System.ComponentModel.Container();
+            ToolTip toolTip1 = new ToolTip(components);
             toolTip1.SetToolTip(this.txtInput1Label, "Channel name: 7 characters max. \r\n in each of 2 lines.");
             toolTip1.SetToolTip(this.txtInput2Label, "Channel name: 7 characters max. \r\n in each of 2 lines.");
         }

@@ -99,8 +99,8 @@ namespace AMP1_8_M.Controls
 
         /// <summary>
         /// The large bar shows the whole percent and the small bar the hundredths. For example,
-        /// 42.37 gives large 42, small 37, and text "42.37 % Complete". Convert.ToInt32 rounds, so
-        /// 42.6 sets the large bar to 43. Values above 100 are capped.
+        /// 42.37 gives large 42, small 37, and text "42.37 % Complete". Values above 100 are
+        /// capped.
         /// </summary>
         public void setCurrent(double percent)
         {
@@ -108,7 +108,7 @@ namespace AMP1_8_M.Controls
             {
                 percent = 100.0;
             }
-            UPProgressBarLarge.Value = Convert.ToInt32(percent);
+            UPProgressBarLarge.Value = (int)percent;
             UPProgressBarSmall.Value = Convert.ToInt32((percent * 100) % 100);
             UPProgressTextPercent.Text = percent.ToString("##0.00") + " % Complete";
         }

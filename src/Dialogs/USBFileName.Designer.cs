@@ -89,6 +89,10 @@ namespace AMP1_8_M.Dialogs
 				bool enabled = this.IV.FileNameValidate(tb);
 				this.btnEnter.Enabled = enabled;
 			}
+			else
+			{
+				this.btnEnter.Enabled = this.IV.FileNameValidate(tb);
+			}
 		}
 
 		private void USBFileName_Load(object sender, System.EventArgs e)

@@ -66,7 +66,8 @@ namespace AMP1_8_M.Dialogs
 
         private void UnitConfigureIP_Load(object sender, EventArgs e)
         {
-            ToolTip ConfigTips = new ToolTip();
+            components = new System.ComponentModel.Container();
+            ToolTip ConfigTips = new ToolTip(components);
 
             // Validation was suppressed while the form was filled, so it runs once here to set the
             // Update button, which starts disabled.

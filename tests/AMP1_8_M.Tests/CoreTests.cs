@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace AMP1_8_M.Tests
@@ -64,6 +65,25 @@ namespace AMP1_8_M.Tests
             });
             Assert.NotNull(Ex);
             Assert.Contains("invalid checksum", Ex.Message);
+        }
+
+        [Fact]
+        public void ALogFileThatCannotBeOpenedDoesNotHoldTheCaller()
+        {
+            // A folder stands where the log file should be.
+            string Folder = TestEnv.TempFile("log-is-a-folder");
+            Directory.CreateDirectory(Folder);
+            LogFile Log = new LogFile(Folder, null);
+            Assert.True(Task.Run(() => Log.WriteToLog("a line")).Wait(TimeSpan.FromSeconds(20)), "WriteToLog did not return");
+        }
+
+        [Fact]
+        public void AUnitNamePaddedWithZeroBytesIsTakenWithoutThem()
+        {
+            // tsTcpVersionInfo: five versions, three hardware bytes, the 16-byte name, MAC, 3 spare.
+            byte[] Reply = new byte[38];
+            System.Text.Encoding.ASCII.GetBytes("Stage").CopyTo(Reply, 13);
+            Assert.Equal("Stage", new cVersionSetUnit(Reply).UnitName);
         }
 
         [Fact]

@@ -114,6 +114,24 @@ namespace AMP1_8_M.Tests
             Assert.DoesNotContain("could not be found", Text);
         }
 
+        [Fact]
+        public void AFlashDriveFileNameThatIsClearedAgainCannotBeSaved()
+        {
+            // The name box of Save to Flash Drive and Rename.
+            bool SaveEnabled = true;
+            App.Run(() =>
+            {
+                using (Dialogs.USBFileName Name = new Dialogs.USBFileName())
+                {
+                    TextBox Box = (TextBox)typeof(Dialogs.USBFileName).GetField("txtName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Name);
+                    Box.Text = "Evening";
+                    Box.Text = "";
+                    SaveEnabled = ((Button)typeof(Dialogs.USBFileName).GetField("btnEnter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Name)).Enabled;
+                }
+            });
+            Assert.False(SaveEnabled);
+        }
+
         /// <summary>
         /// Runs a Save or Open handler; its file dialog gets File, a message box gets Reply.
         /// </summary>

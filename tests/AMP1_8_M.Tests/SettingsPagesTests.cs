@@ -35,6 +35,10 @@ namespace AMP1_8_M.Tests
                 Form.UserSettings = Settings;
                 Call(Form, "LoadUserSettingsIntoForms");
 
+                // The boundary lists are labelled for the loaded scale (EBU, in dBr).
+                Assert.Equal("+6 dBr", MeterList(Form, "udTopMidLimit").Text);
+                Assert.Equal("-4 dBr", MeterList(Form, "udBotMidLimit").Text);
+
                 // The image the pages are read into holds defaults in every part the pages own,
                 // so whatever matches came from the pages.
                 cUserSettings Back = new cUserSettings();
@@ -138,6 +142,12 @@ namespace AMP1_8_M.Tests
         private static void Call(MainForm Form, string Method)
         {
             typeof(MainForm).GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, null);
+        }
+
+        private static System.Windows.Forms.DomainUpDown MeterList(MainForm Form, string Field)
+        {
+            object Meters = typeof(MainForm).GetField("levelMeters", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+            return (System.Windows.Forms.DomainUpDown)typeof(Controls.LevelMeters).GetField(Field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Meters);
         }
 
         private static SDISetup Page(MainForm Form, string Field)

@@ -40,6 +40,35 @@ namespace AMP1_8_M.Tests
         }
 
         [Fact]
+        public void RepliesOfOneOrTwoLinesAreListedAsUnitsOfNoKnownType()
+        {
+            // Another device on the network answers with one line, or with a name and a MAC only,
+            // from addresses of its own (added to unit 1's namespace).
+            EnsureListed();
+            try
+            {
+                foreach (string Ip in new[] { "10.77.0.51", "10.77.0.52" })
+                {
+                    TestEnv.Run("ip", "-n amp-u1 addr add " + Ip + "/24 dev eth0");
+                }
+                Reply("10.77.0.51", "Hello");
+                Reply("10.77.0.52", "Side\\r\\n00-04-A3-00-00-52");
+                Assert.True(App.WaitFor(() => FindRow("10.77.0.51") != null && FindRow("10.77.0.52") != null, 10), "the replies are not listed");
+                Assert.Equal(new[] { "10.77.0.51", "Hello", "", "AMP1-16-M" }, Row("10.77.0.51").Take(4));
+                Assert.Equal(new[] { "10.77.0.52", "Side", "00-04-A3-00-00-52", "AMP1-16-M" }, Row("10.77.0.52").Take(4));
+                Assert.NotNull(Row(Ip1));
+            }
+            finally
+            {
+                foreach (string Ip in new[] { "10.77.0.51", "10.77.0.52" })
+                {
+                    TestEnv.Run("ip", "-n amp-u1 addr del " + Ip + "/24 dev eth0");
+                    App.Run(() => { if (FindRow(Ip) != null) FindRow(Ip).Remove(); });
+                }
+            }
+        }
+
+        [Fact]
         public void SelectingAUnitConnectsReadsItsVersionsAndEnablesItsButtons()
         {
             TestEnv.MakeProgrammingFiles();
@@ -267,8 +296,11 @@ namespace AMP1_8_M.Tests
             int Sent = UnitLogCount(1, "DISCONNECT len 0 -> ACK");
             try
             {
-                // The handler only: the form is shared by the whole run and stays open.
+                // The handler only: the form is shared by the whole run and stays open. It waits
+                // 3 seconds before the disconnect.
+                DateTime Start = DateTime.Now;
                 App.Call("MainForm_FormClosing", App.Form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                Assert.True(DateTime.Now - Start >= TimeSpan.FromSeconds(3), "the close did not wait");
                 Assert.Equal(Sent + 1, UnitLogCount(1, "DISCONNECT len 0 -> ACK"));
                 Assert.Null(App.Get<UnitCommands>("UC").tcpClient);
             }
@@ -349,6 +381,13 @@ namespace AMP1_8_M.Tests
         }
 
         // ---- helpers -----------------------------------------------------------------------
+
+        /// <summary>Sends Text as a discovery reply from From (an address in unit 1's namespace).</summary>
+        private static void Reply(string From, string Text)
+        {
+            TestEnv.Run("ip", "netns exec amp-u1 /usr/bin/python3 -c \"import socket; s = socket.socket(socket.AF_INET, socket.SOCK_DGRAM); " +
+                "s.bind(('" + From + "', 0)); s.sendto(b'" + Text + "', ('10.77.0.1', 30303))\"");
+        }
 
         private static int UnitLogCount(int Unit, string Text, bool SinceLastStart = false)
         {

@@ -222,7 +222,7 @@ namespace AMP1_8_M.Tests
         }
 
         [Fact]
-        public void AReadBackThatDiffersOrANakedWriteFailsTheProgramming()
+        public void AReadBackThatDiffersANakedWriteOrAModeNeverConfirmedFailsTheProgramming()
         {
             TestEnv.MakeProgrammingFiles();
 
@@ -237,6 +237,14 @@ namespace AMP1_8_M.Tests
             Assert.Contains(" -- Unit NAKed the command.", Log);
             Assert.Contains(" -- Write Failed.  Unit did not respond.", Log);
             Assert.DoesNotContain("Data comparison", Log);
+
+            // After its reset the unit never tells its mode, in any of the three checks.
+            RestartUnit1("--nak-after-restart", "32");
+            SelectUnit(1);
+            Log = LogSince(() => Assert.Equal(new[] { WriteFailed }, Handler("btnProgramGRPX_Click")));
+            Assert.Contains(" -- Data comparison matches between flash and programming file.", Log);
+            Assert.Contains(" -- Checking Unit Mode (3 of 3).", Log);
+            Assert.DoesNotContain(" --- Unit in operational mode.", Log);
         }
 
         /// <summary>

@@ -63,6 +63,29 @@ namespace AMP1_8_M.Tests
         }
 
         [Fact]
+        public void ADownloadThatFailsAfterTheOlderFileWasDeletedIsReportedAndTheVersionsReloaded()
+        {
+            PrepareLocal("--main-fpga 01.10");
+            // The newer main FPGA file is listed, but the server cannot send it.
+            string Main = Path.Combine(Served, "848200_MAIN_FPGA_V01.16.woh");
+            File.Delete(Main);
+            Directory.CreateDirectory(Main);
+            try
+            {
+                string Log = CheckForUpdates();
+
+                Assert.Equal(new[] { "FTP Update Failed: One or more of the FTP updates failed.  See log for details." }, App.Messages.ToArray());
+                Assert.Contains(" -- Getting file 848200_MAIN_FPGA_V01.16.woh", Log);
+                Assert.Empty(Directory.GetFiles(cProgrammingFiles.ProgrammingPath, "848200_*"));
+                Assert.Equal("N/A", Versions().MainFpga.VString);
+            }
+            finally
+            {
+                Directory.Delete(Main);
+            }
+        }
+
+        [Fact]
         public void AServerThatDoesNotAnswerIsReportedAndTheProgramGoesOn()
         {
             string[] Local = PrepareLocal("--main-fpga 01.10");
