@@ -63,7 +63,7 @@ namespace AMP1_8_M.Tests
                 foreach (string Ip in new[] { "10.77.0.51", "10.77.0.52" })
                 {
                     TestEnv.Run("ip", "-n amp-u1 addr del " + Ip + "/24 dev eth0");
-                    App.Run(() => { if (FindRow(Ip) != null) FindRow(Ip).Remove(); });
+                    App.Run(() => FindRow(Ip)?.Remove());
                 }
             }
         }
