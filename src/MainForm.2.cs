@@ -149,7 +149,7 @@ namespace AMP1_8_M
             bool bRet = false;
 
             byte[] aBytes = UC.UnitSend(UnitCommands.teTcpCommands.TCP_GET_UNIT_TYPE);
-            if ((aBytes != null) && (1 == aBytes[0]))
+            if ((aBytes != null) && (Constants.MADIE_UNIT_TYPE_INT == aBytes[0]))
             {
                 bRet = true;
             }
@@ -190,7 +190,7 @@ namespace AMP1_8_M
 
 
             UC.UnitSendDisconnect();
-            UnitIndex = -1;
+            UnitIndex = Constants.INVALID_UNIT_INDEX;
 
             Logging.WriteToLog("");
             Logging.WriteToLog("Attempting TCP only connection to unit.");
@@ -214,7 +214,7 @@ namespace AMP1_8_M
             if (!bSequenceError)
             {
                 Logging.WriteToLog(" -- Checking unit type on locate IP.");
-                if (!UnitIsUnitType(3))
+                if (!UnitIsUnitType(Constants.AMP1_8_M_UNIT_TYPE_INT))
                 {
                     bSequenceError = true;
                     Logging.WriteToLog(" -- Unit is not AMP1-8-M.");
@@ -276,7 +276,7 @@ namespace AMP1_8_M
 
                 foreach (ListViewItem li in UnitsView.Items)
                 {
-                    if (li.SubItems[0].Text == sIP)
+                    if (li.SubItems[(int)ColAddresses.IP].Text == sIP)
                     {
                         bFound = true;
                         SavedListItem = li;
@@ -308,14 +308,13 @@ namespace AMP1_8_M
 
             /* Get the version number of this manager application */
             byte[] PassBytes;
-            byte[] aBytes = new byte[8];
-            PassBytes = aBytes;
+            PassBytes = new byte[8];
             try
             {
                 string VersionString = "05.30";
                 string[] sVerList = VersionString.Split('.');
-                Byte bver1 = (byte)Byte.Parse(sVerList[0], System.Globalization.NumberStyles.AllowHexSpecifier);
-                Byte bver2 = (byte)Byte.Parse(sVerList[1], System.Globalization.NumberStyles.AllowHexSpecifier);
+                Byte bver1 = Byte.Parse(sVerList[0], System.Globalization.NumberStyles.AllowHexSpecifier);
+                Byte bver2 = Byte.Parse(sVerList[1], System.Globalization.NumberStyles.AllowHexSpecifier);
                 PassBytes[0] = bver2; /* Minor before major here */
                 PassBytes[1] = bver1;
                 PassBytes = UC.UnitSend(UnitCommands.teTcpCommands.TCP_SET_MANAGER_VERSION, PassBytes, (Int16)PassBytes.Length);
@@ -327,7 +326,7 @@ namespace AMP1_8_M
                 Logging.LogError(x);
             }
 
-            if ((null == PassBytes) || (6 != PassBytes[0]))
+            if ((null == PassBytes) || ((byte)UnitCommands.teTcpCommands.TCP_ACK != PassBytes[0]))
             {
                 bSequenceErr = true;
             }
@@ -370,7 +369,7 @@ namespace AMP1_8_M
                         LoadFormsIntoStructuredData();
 
                         ProgrammingFiles.Save(SetupSaveDialog.FileName, UserSettings.GetBytes(), cProgrammingFiles.fileTypes.PICSettings,
-                                                "01.00");
+                                                Constants.sCurrentNvRamVersion);
                         Logging.WriteToLog("Save File: " + Path.GetFileName( SetupSaveDialog.FileName));
                     }
                     catch (Exception x)
@@ -415,7 +414,7 @@ namespace AMP1_8_M
 
         private void btnSetupFactory_Click(object sender, EventArgs e)
         {
-            string FilePath = ProgrammingFiles.getLocalProgrammingFileName("848313");
+            string FilePath = ProgrammingFiles.getLocalProgrammingFileName(Constants.PIC_FACTORY_SET_PN);
             FilePath = cProgrammingFiles.ProgrammingPath + Path.DirectorySeparatorChar + FilePath;
             ReadSettingsFiles(FilePath);
         }
@@ -572,7 +571,7 @@ namespace AMP1_8_M
                             LoadFormsIntoStructuredData();
                             
                             ProgrammingFiles.Save(FilePath, UserSettings.GetBytes(), cProgrammingFiles.fileTypes.PICSettings,
-                                                    "01.00");
+                                                    Constants.sCurrentNvRamVersion);
                             FileName = Path.GetFileNameWithoutExtension(FilePath);
                             if (FileName.StartsWith(FileForm.Number))
                             {
@@ -611,13 +610,13 @@ namespace AMP1_8_M
             try
             {
                 byte[] FileData = ProgrammingFiles.Open(FilePathAndName, out Vs);
-                if (256 == Vs.VInt)
+                if (Constants.iCurrentNvRamVersion == Vs.VInt)
                 {
                     UserSettings.SetStructFromBytes(FileData);
                     LoadUserSettingsIntoForms();
                     bSuccess = true;
                 }
-                else if (5 == Vs.VInt)
+                else if (Constants.NvRamVersionNoPresets == Vs.VInt)
                 {
                     if (DialogResult.OK == cUtils.ShowOldSettingsMessage())
                     {
@@ -747,7 +746,7 @@ namespace AMP1_8_M
             string ret = "";
             bool bAllOk = true;
             bool bBad = false;
-            bool bManagerUpdate = false;
+            bool bAnyUpdate = false;
             bool bResourceUpdate = false;
 
             CheckFtpUpdate ftp = new CheckFtpUpdate();
@@ -806,14 +805,14 @@ namespace AMP1_8_M
                             {
                                 Logging.WriteToLog(" -- The AMP1-8-M Manager should be updated.");
                                 System.Windows.Forms.MessageBox.Show("There is a new version of the Ralvoria AMP1-8-M Manager available for download.  Please go to the Ralvoria website to download the latest version.", "New Manager Available");
-                                bManagerUpdate = true;
+                                bAnyUpdate = true;
                                 bAllOk = false;
                             }
                         }
                     }
 
 
-                    if (false == bManagerUpdate)
+                    if (false == bAnyUpdate)
                     {
 
                         ToBeChecked.ToolBar = "Comparing Versions";
@@ -847,7 +846,7 @@ namespace AMP1_8_M
                                     if (null == LocalFileName) // If ther is no file then do the ftp download.
                                     {
                                         bResourceUpdate = true;  
-                                        bManagerUpdate = true;
+                                        bAnyUpdate = true;
                                     }
                                     else
                                     {
@@ -864,12 +863,12 @@ namespace AMP1_8_M
                                     {
                                         cProgrammingFiles.DeleteOldFiles(PartNumber);
                                         bResourceUpdate = true;
-                                        bManagerUpdate = true;  /* Yeah, this one is backward named. Should have been bOneUpdate to force Initialize */
+                                        bAnyUpdate = true;
                                     }
                                 }
                                 else
                                 {
-                                    bManagerUpdate = true;
+                                    bAnyUpdate = true;
                                     cProgrammingFiles.DeleteOldFiles(PartNumber);
                                     bResourceUpdate = true;
                                 }
@@ -899,7 +898,7 @@ namespace AMP1_8_M
 
             if (bAllOk)
             {
-                if (true == bManagerUpdate)
+                if (true == bAnyUpdate)
                 {
                     Logging.WriteToLog(" -- Update complete.");
                     System.Windows.Forms.MessageBox.Show("Update Complete", "Update complete!");   /* Now we re-initialize */
@@ -911,7 +910,7 @@ namespace AMP1_8_M
                     System.Windows.Forms.MessageBox.Show("All programming files are already current.", "No Update Needed");
                 }
             }
-            else if (!bManagerUpdate || bBad)
+            else if (!bAnyUpdate || bBad)
             {
                 System.Windows.Forms.MessageBox.Show("One or more of the FTP updates failed.  See log for details.", "FTP Update Failed",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);

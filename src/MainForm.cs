@@ -35,7 +35,7 @@ namespace AMP1_8_M
         private cProgrammingFiles ProgrammingFiles = new cProgrammingFiles();
 
         private string ConfigFileDirectory = "";
-        private int UnitIndex = -1;
+        private int UnitIndex = Constants.INVALID_UNIT_INDEX;
 
         public MainForm()
         {
@@ -137,10 +137,9 @@ namespace AMP1_8_M
             port = 30303;
             bool isAvailableU = true;
             Logging.WriteToLog("UDP Port 30303: ");
-            IPGlobalProperties ipGlobalPropertie = IPGlobalProperties.GetIPGlobalProperties();
             // Any UDP listener already bound to the discovery port marks it as in use.
-            IPEndPoint[] udpConnInfoArray = ipGlobalPropertie.GetActiveUdpListeners();
-            foreach (IPEndPoint uipi in udpConnInfoArray)
+            IPEndPoint[] udpListeners = ipGlobalProperties.GetActiveUdpListeners();
+            foreach (IPEndPoint uipi in udpListeners)
             {
                 if (uipi.Port == port)
                 {
@@ -222,7 +221,7 @@ namespace AMP1_8_M
             {
                 // Column 1 of the units list holds the unit name, column 0 the IP and column 2 the
                 // MAC.
-                UserSettings.SetUnitName(UnitsView.SelectedItems[0].SubItems[1].Text);
+                UserSettings.SetUnitName(UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.UnitName].Text);
             }
             else
             {
@@ -240,8 +239,8 @@ namespace AMP1_8_M
         /// <summary>
         /// Removes the tabs not used by this unit.
         /// </summary>
-        /// <param name="aryS">List of arguments.</param>
-        private void Load_aryCMDargs(string[] aryS)
+        /// <param name="args">List of arguments.</param>
+        private void Load_aryCMDargs(string[] args)
         {
             // These tabs are always removed. The argument array is not read.
             tabControl.TabPages.Remove(tabSdi1);
@@ -270,7 +269,7 @@ namespace AMP1_8_M
  
             if (0 < UnitsView.SelectedItems.Count)
             {
-                ipAddress = UnitsView.SelectedItems[0].SubItems[0].Text;
+                ipAddress = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
             }
             Logging.WriteToLog("");
             Logging.WriteToLog("Getting installed firmware versions from IP: " + ipAddress);
@@ -318,7 +317,7 @@ namespace AMP1_8_M
 
             // 5 marks the old flat NvRam layout. The user may continue, but the settings are then
             // read as tsNvRam instead of tsUserSettings.
-            if (5 == NvVersion)  // this is current version number for old style NvRam.
+            if (Constants.NvRamVersionNoPresets == NvVersion)  // this is current version number for old style NvRam.
             {
                 DialogResult r = MessageBox.Show("The unit contains old firmware.  You should update it first.  Do you want to proceed anyway?", "Unit Needs Software Update", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                 if (DialogResult.OK != r)
@@ -327,7 +326,7 @@ namespace AMP1_8_M
                 }
                 else { abort = false; NvRamVersionIsCurrent = false; }
             }
-            else if (256 == NvVersion)  // this is current version number for structured nv ram.
+            else if (Constants.iCurrentNvRamVersion == NvVersion)  // this is current version number for structured nv ram.
             {
                 NvRamVersionIsCurrent = true;
                 abort = false;
@@ -421,7 +420,7 @@ namespace AMP1_8_M
                     lblSelectedConfigFile.Visible = true;
                     // Reads the name from the selected row, so a unit row must still be selected
                     // at this point.
-                    lblSelectedConfigFile.Text = UnitsView.SelectedItems[0].SubItems[1].Text;
+                    lblSelectedConfigFile.Text = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.UnitName].Text;
                     Logging.WriteToLog(" -- Obtained configuration in " + DateTime.Now.Subtract(tHoldForCalcTime).TotalMilliseconds + " ms.");
                 }
                 else { MessageBox.Show("Unable to obtain the configuration from the unit.  Check the log for details.", "Communications Error", MessageBoxButtons.OK,MessageBoxIcon.Stop);  }
@@ -445,7 +444,7 @@ namespace AMP1_8_M
 
             // Sending always uses the tsUserSettings layout. Any NvRam version below 256 is
             // refused before the form is disabled.
-            if (256 > VsUnit.NvRamVersion.VInt) // this is current version number for structured nv ram.
+            if (Constants.iCurrentNvRamVersion > VsUnit.NvRamVersion.VInt) // this is current version number for structured nv ram.
             {
                 MessageBox.Show("The unit contains outdated firmware.  Settings cannot be sent until it is updated.", "Unit Needs Software Update", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
@@ -454,7 +453,7 @@ namespace AMP1_8_M
             string ipAddress = null;
             if (0 < UnitsView.SelectedItems.Count)
             {
-                ipAddress = UnitsView.SelectedItems[0].SubItems[0].Text;
+                ipAddress = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
             }
             Logging.WriteToLog("");
             Logging.WriteToLog("Send Unit Configuration to IP: " + ipAddress);
@@ -470,12 +469,11 @@ namespace AMP1_8_M
                 // The page contents are copied into UserSettings only after the connection
                 // succeeds. A failed connection leaves UserSettings unchanged.
                 LoadFormsIntoStructuredData();
-                int sendsize = SizeToSend;
                 try
                 {
                     b = UC.UnitSend(UnitCommands.teTcpCommands.TCP_WRITE_USER_PARAMETERS,
                         UserSettings.GetBytes(),
-                        (short)sendsize);
+                        (short)SizeToSend);
 
                 }
                 catch (Exception ex)
@@ -527,8 +525,8 @@ namespace AMP1_8_M
 
             if (0 < UnitsView.SelectedItems.Count)
             {
-                ipAddress = UnitsView.SelectedItems[0].SubItems[0].Text;
-                macAddress = UnitsView.SelectedItems[0].SubItems[2].Text;
+                ipAddress = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
+                macAddress = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.MAC].Text;
             }
             else
             {
@@ -673,7 +671,7 @@ namespace AMP1_8_M
 
             if (0 >= UnitsView.SelectedItems.Count) { return; }  // no unit selected
 
-            ip = UnitsView.SelectedItems[0].SubItems[0].Text;
+            ip = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
             mac = GetSelectedUnitMac();
             Logging.WriteToLog("");
             Logging.WriteToLog("Programming Graphics FPGA.");
@@ -698,7 +696,7 @@ namespace AMP1_8_M
 
             if (0 >= UnitsView.SelectedItems.Count) { return; }  // no unit selected
 
-            ip = UnitsView.SelectedItems[0].SubItems[0].Text;
+            ip = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
             mac = GetSelectedUnitMac();
             Logging.WriteToLog("");
             Logging.WriteToLog("Programming Main FPGA.");
@@ -727,7 +725,7 @@ namespace AMP1_8_M
 
             if (0 >= UnitsView.SelectedItems.Count) { return; }  // no unit selected
 
-            ip = UnitsView.SelectedItems[0].SubItems[0].Text;
+            ip = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
             mac = GetSelectedUnitMac();
             Logging.WriteToLog("");
             Logging.WriteToLog("Programming PIC application.");
@@ -751,7 +749,7 @@ namespace AMP1_8_M
             ushort V = VsUnit.BootloaderVersion.VInt;
             // A bootloader version of 0 counts as current. So does any value of 771 or above.
             if (0 == V) { return true; }
-            return (771 <= V);
+            return (Constants.MIN_BL_VERSION_HEX <= V);
         }
 
         /// <summary>
@@ -811,7 +809,7 @@ namespace AMP1_8_M
                 if(0 < UnitsView.SelectedItems.Count)
                 {
                     ListViewItem LvSelectedItem = UnitsView.SelectedItems[0];
-                    IpInfo.Name = LvSelectedItem.SubItems[1].Text;
+                    IpInfo.Name = LvSelectedItem.SubItems[(int)ColAddresses.UnitName].Text;
                 }
                 else
                 {
@@ -844,9 +842,9 @@ namespace AMP1_8_M
             {
                 // The name always goes as a fixed 16-byte field, whatever the length of the
                 // string.
-                txBytes = new byte[16];
-                cUtils.CopyStringIntoByteArray(txBytes, Name, 0, 16);
-                rxBytes = UC.UnitSend(UnitCommands.teTcpCommands.TCP_SET_NAME, txBytes, 16);
+                txBytes = new byte[Constants.UNIT_NAME_NUM_BYTES];
+                cUtils.CopyStringIntoByteArray(txBytes, Name, 0, Constants.UNIT_NAME_NUM_BYTES);
+                rxBytes = UC.UnitSend(UnitCommands.teTcpCommands.TCP_SET_NAME, txBytes, Constants.UNIT_NAME_NUM_BYTES);
                 // Only an ACK in the first byte counts as success.
                 if (rxBytes[0] != Convert.ToByte(UnitCommands.teTcpCommands.TCP_ACK))
                 {
