@@ -18,7 +18,7 @@ namespace AMP1_8_M
             teUnitMode unitMode = teUnitMode.UNIT_MODE_ERROR;
             bool b_NoUnitSelectedCondition = false;
             bool UserCancel = false;
-            bool b_UnitWasBcr = false;
+            bool b_UnitResponded = false;
 
             // Bulk programming clears the selection, which raises this event again; the early
             // return stops that from starting unit checks during the bulk run.
@@ -32,17 +32,17 @@ namespace AMP1_8_M
             }
 
             // Because we are changing the selection, we need to get the current unit out.
-            if (-1 != UnitIndex)
+            if (Constants.INVALID_UNIT_INDEX != UnitIndex)
             {
                 // Doing a disconnect implicitly causes the unit to revert to operate mode.
                 UC.UnitSendDisconnect();
-                UnitIndex = -1;
+                UnitIndex = Constants.INVALID_UNIT_INDEX;
             }
 
             if (UnitsView.SelectedItems.Count > 0)
             {
                 // Review who supposedly has this IP:
-                SelectedIp = UnitsView.SelectedItems[0].SubItems[0].Text;
+                SelectedIp = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
 
                 // Check for a unit that isn't supported by this program:
                 if (!UnitsView.SelectedItems[0].SubItems[3].Text.Contains("AMP1-8-M"))
@@ -81,7 +81,7 @@ namespace AMP1_8_M
             {
                 // The flag is set as soon as the unit answered a mode query, so a later rejection
                 // knows to disconnect it.
-                b_UnitWasBcr = true;
+                b_UnitResponded = true;
                 if (unitMode == teUnitMode.UNIT_MODE_BOOTLOAD)
                 {
                     // We are in "BOOTLOAD" mode.  If this is due to an empty PIC flash, we need to put 
@@ -140,8 +140,8 @@ namespace AMP1_8_M
                 // Clear out the selected UnitsView if nothing can be used.
                 if (0 < UnitsView.SelectedItems.Count)
                 {
-                    UnitIndex = -1;
-                    if (b_UnitWasBcr)
+                    UnitIndex = Constants.INVALID_UNIT_INDEX;
+                    if (b_UnitResponded)
                         UC.UnitSendDisconnect();
                 }
             }
@@ -202,7 +202,7 @@ namespace AMP1_8_M
             // with exactly two throws here.
             if ((UnitsView.SelectedItems.Count > 0) && (2 <= UnitsView.SelectedItems[0].SubItems.Count))
             {
-                s_Mac = UnitsView.SelectedItems[0].SubItems[2].Text;
+                s_Mac = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.MAC].Text;
             }
 
             if (null == s_Mac)
@@ -231,7 +231,7 @@ namespace AMP1_8_M
             UC.UnitSendDisconnect();
 
             // No unit selected now, we'll have to work that part too.
-            UnitIndex = -1;
+            UnitIndex = Constants.INVALID_UNIT_INDEX;
            
             try
             {
@@ -250,7 +250,7 @@ namespace AMP1_8_M
                         // without a ping.
                         if (UnitsView.Items[i].SubItems.Count >= 5)
                         {
-                            string ip = UnitsView.Items[i].SubItems[0].Text;
+                            string ip = UnitsView.Items[i].SubItems[(int)ColAddresses.IP].Text;
                             // A unit that does not answer the ping is dropped from the list before
                             // the new broadcast adds any units that reply.
                             if (!IcmpPing(ip, 2))
@@ -357,16 +357,16 @@ namespace AMP1_8_M
         {
             string UnitIp = null;
 
-            teUnitMode bUnitMode = teUnitMode.UNIT_MODE_ERROR;
+            teUnitMode UnitMode = teUnitMode.UNIT_MODE_ERROR;
 
-            if (-1 == this.UnitIndex)
+            if (Constants.INVALID_UNIT_INDEX == this.UnitIndex)
             {
-                bUnitMode = teUnitMode.UNIT_MODE_ERROR;
+                UnitMode = teUnitMode.UNIT_MODE_ERROR;
             }
             else
             {
                 Logging.WriteToLog(" -- Checking unit mode in SetupProgrammingTabButtons");
-                bUnitMode = CheckUnitMode(ref UnitIp, null);
+                UnitMode = CheckUnitMode(ref UnitIp, null);
             }
 
 
@@ -381,7 +381,7 @@ namespace AMP1_8_M
                 btnProgramPicBlInstaller.Enabled = false;
                 btnReadPicBlInstaller.Enabled = false;
             }
-            switch (bUnitMode)
+            switch (UnitMode)
             {
                 case teUnitMode.UNIT_MODE_BOOTLOAD:
                     btnReadBLPICFlash.Enabled = true;
@@ -435,7 +435,7 @@ namespace AMP1_8_M
             if ((null != (UC.tcpClient)) && (UnitsView.SelectedItems.Count == 0) && (UC.tcpClient.Connected == true))
             {
                 UC.UnitSendDisconnect();
-                UnitIndex = -1;     // No UnitsView selected.
+                UnitIndex = Constants.INVALID_UNIT_INDEX;     // No UnitsView selected.
             }
 
             Application.DoEvents();
@@ -463,7 +463,7 @@ namespace AMP1_8_M
                     Logging.WriteToLog(" Updating a unit with no application.");
 
                     // See if we have no bootloader at all.
-                    if (GetBootloaderVersion() < 0x303)
+                    if (GetBootloaderVersion() < Constants.MIN_BL_VERSION_HEX)
                     {
                         // Perform a bootloader update before trying to do an application update.
                         Logging.WriteToLog(" - Updating bootloader.");
@@ -777,7 +777,7 @@ namespace AMP1_8_M
                     UpdFlashForm.Title = "Writing PIC Application";
                     // PIC images start at this fixed flash address for both the application and
                     // the installer, and the reads of those areas use the same base.
-                    ReadWriteAddress = 0x9D020000;
+                    ReadWriteAddress = Constants.PICProgFlashStart;
                     break;
                 case UnitCommands.teTcpCommands.TCP_PROGRAM_PIC_BL_INSTALLER:
                     Logging.WriteToLog(" - Writing PIC Bootloader Installer");
@@ -786,7 +786,7 @@ namespace AMP1_8_M
                     // application base address; only the title and log differ from a normal PIC
                     // program write.
                     Command = UnitCommands.teTcpCommands.TCP_PROGRAM_PIC;
-                    ReadWriteAddress = 0x9D020000;
+                    ReadWriteAddress = Constants.PICProgFlashStart;
                     break;
                 default:
                     Logging.WriteToLog("PROGRAM ERROR:  BAD COMMAND IN LongWriteDataOperation(): " + Command);
@@ -902,7 +902,7 @@ namespace AMP1_8_M
         /// <returns>The bytes read.  Null for fail.</returns>
         private byte[] LongReadDataOperation(string ip, string mac, UnitCommands.teTcpCommands Command, uint NumBytesToRead)
         {
-            bool b_Fail = false, b_WriteComplete = false;
+            bool b_Fail = false, b_ReadComplete = false;
             uint NumReads = 0;
             uint NumBytesWorked = 0;
             uint ReadWriteAddress = 0;
@@ -929,12 +929,12 @@ namespace AMP1_8_M
                 case UnitCommands.teTcpCommands.TCP_READ_PIC_PROGRAM_FLASH:
                     Logging.WriteToLog(" - Reading PIC Flash");
                     UpdFlashForm.Title = "Reading PIC Flash";
-                    ReadWriteAddress = 0x9D020000;
+                    ReadWriteAddress = Constants.PICProgFlashStart;
                     break;
                 case UnitCommands.teTcpCommands.TCP_READ_PIC_BL_INSTALLER:
                     Logging.WriteToLog(" - Reading PIC bootloader installer");
                     UpdFlashForm.Title = "Reading PIC Bootloader Installer";
-                    ReadWriteAddress = 0x9D020000;
+                    ReadWriteAddress = Constants.PICProgFlashStart;
                     break;
                 default:
                     Logging.WriteToLog("PROGRAM ERROR:  BAD COMMAND IN LongReadDataOperation(): " + Command);
@@ -948,22 +948,22 @@ namespace AMP1_8_M
             ip = UnitIsConnected(ip, mac);
             if (null == ip)
             {
-                b_WriteComplete = true;    // Don't run here.
+                b_ReadComplete = true;    // Don't run here.
                 b_Fail = true;
             }
 
-            while (!b_WriteComplete)
+            while (!b_ReadComplete)
             {
                 // Completion is checked at the top of the loop, so a request for zero bytes
                 // returns an empty array without contacting the unit, and a size that is not a
                 // multiple of 4096 is rounded up to whole blocks.
                 NumBytesWorked = NumReads * 4096;
-                if (NumBytesWorked >= (uint)NumBytesToRead)
+                if (NumBytesWorked >= NumBytesToRead)
                 {
-                    b_WriteComplete = true;
+                    b_ReadComplete = true;
                 }
 
-                if (!b_WriteComplete)
+                if (!b_ReadComplete)
                 {
                     BitConverter.GetBytes(ReadWriteAddress);
 
@@ -978,7 +978,7 @@ namespace AMP1_8_M
                     {
                         Logging.WriteToLog(" -- Read failed.  Details:");
                         Logging.LogError(ex);
-                        b_WriteComplete = true;     // Terminate processing
+                        b_ReadComplete = true;     // Terminate processing
                         b_Fail = true;       // It failed.
                     }
                     if (null != bytesRead)
@@ -994,13 +994,13 @@ namespace AMP1_8_M
                         {
                             Logging.WriteToLog("-- Read failed.  Unable to write to the internal stream.");
                             Logging.LogError(ex);
-                            b_WriteComplete = true;     // Terminate processing
+                            b_ReadComplete = true;     // Terminate processing
                             b_Fail = true;       // It failed.
                         }
                     }
                     else
                     {
-                        b_WriteComplete = true;     // Terminate processing
+                        b_ReadComplete = true;     // Terminate processing
                         b_Fail = true;       // It failed.
                         Logging.WriteToLog(" -- Read failed.  Unit did not send data.");
                     }
@@ -1039,7 +1039,7 @@ namespace AMP1_8_M
                 // Massage the data and turn it into a byte array.
                 uint arraySize = (uint)RecBytes.Length;
                 byte[] rawRead = new byte[arraySize];
-                (RecBytes).Position = 0;
+                RecBytes.Position = 0;
                 // Fill it with the actual read.
                 RecBytes.Read(rawRead, 0, (int)arraySize);
                 return rawRead;
@@ -1111,8 +1111,8 @@ namespace AMP1_8_M
         }
 
         /// <summary>
-        /// Reads back the jump instruction that loads the installer flash before it
-        /// is shortened under driver pressure.
+        /// Reads back the jump instruction written by WriteBootloadInstallJumpInstruction
+        /// and compares it with the bytes that were written.
         /// </summary>
         /// <returns>True if the readback failed.</returns>
         private bool ReadbackBootloadJumpInstruction(byte[] JumpInstruction, string ip)

@@ -156,7 +156,7 @@ namespace AMP1_8_M
 					// 0x0303 is the packed form of bootloader version 3.03, with the major byte
 					// high and the minor byte low, as built by GetBootloaderVersion. Below it, the
 					// installer needs a jump instruction written first.
-					if (MainBootloaderVersion < 0x0303)
+					if (MainBootloaderVersion < Constants.MIN_BL_VERSION_HEX)
 					{
 						// This assignment replaces Error instead of OR-ing into it. The boolean
 						// that WriteBootloadInstallJumpInstruction returns is taken to mean that a
@@ -172,14 +172,14 @@ namespace AMP1_8_M
 					// Main PIC code can only be written through a bootloader of version 3.03 or
 					// later. An older bootloader, or a version of 0 when the unit never reached
 					// bootload mode, stops the operation here.
-					if (MainBootloaderVersion < 0x0303)
+					if (MainBootloaderVersion < Constants.MIN_BL_VERSION_HEX)
 					{
 						Error = true;
 						Logging.WriteToLog(" -- ERROR: Bootloader must be updated first.");
 					}
 				}
 
-				if (MainBootloaderVersion >= 0x0303)
+				if (MainBootloaderVersion >= Constants.MIN_BL_VERSION_HEX)
 				{
 					SendManagerVersion();
 				}
@@ -415,7 +415,7 @@ namespace AMP1_8_M
 					FileType = cProgrammingFiles.fileTypes.GraphicsFPGA;
 					// These read sizes are fixed per flash region. Each FPGA size is one less than
 					// a power of two: 2097151 is 2 MiB minus 1, and 1048575 is 1 MiB minus 1.
-					NumberOfBytesToRead = 2097151;
+					NumberOfBytesToRead = Constants.GrpxFPGADataLength;
 
 					Version = VsUnit.GraphicsFpgaVersion.VString;
 					SNFragment = "848311";
@@ -425,7 +425,7 @@ namespace AMP1_8_M
 				case UnitCommands.teTcpCommands.TCP_READ_MAIN_FPGA_FLASH:
 					indPanel = indReadMain;
 					FileType = cProgrammingFiles.fileTypes.MainFPGA;
-					NumberOfBytesToRead = 1048575;
+					NumberOfBytesToRead = Constants.MainFPGADataLength;
 
 					Version = VsUnit.MainFpgaVersion.VString;
 					SNFragment = "848200";
@@ -436,7 +436,7 @@ namespace AMP1_8_M
 				case UnitCommands.teTcpCommands.TCP_READ_PIC_PROGRAM_FLASH:
 					indPanel = indReadBLPIC;
 					FileType = cProgrammingFiles.fileTypes.PICMainCode;
-					NumberOfBytesToRead = 393216;
+					NumberOfBytesToRead = Constants.PICProgDataLength;
 					Error |= !CheckIfUnitHasBootloaderInstalled(ip, false);
 					Version = VsUnit.ApplicationVersion.VString;
 					SNFragment = "848308";
@@ -455,7 +455,7 @@ namespace AMP1_8_M
 							// case a null reply leaves it at 0.
 							Error = !PutPicIntoBootloadMode(ref ip, mac, teUnitMode.UNIT_MODE_BOOTLOAD);
 							MainBootloaderVersion = GetBootloaderVersion();
-							if (MainBootloaderVersion >= 0x0303)
+							if (MainBootloaderVersion >= Constants.MIN_BL_VERSION_HEX)
 							{
 								SendManagerVersion();
 							}
@@ -470,7 +470,7 @@ namespace AMP1_8_M
 					Command = UnitCommands.teTcpCommands.TCP_READ_PIC_PROGRAM_FLASH;
 					indPanel = indReadPicBlInstaller;
 					FileType = cProgrammingFiles.fileTypes.PICBlInstaller;
-					NumberOfBytesToRead = 393216;
+					NumberOfBytesToRead = Constants.PICProgDataLength;
 					teUnitMode UnitMode = teUnitMode.UNIT_MODE_ERROR;
 					SNFragment = "848310";
 					FragmentName = "PIC_8_BL_INST";
@@ -484,7 +484,7 @@ namespace AMP1_8_M
 					else
 					{
 						MainBootloaderVersion = GetBootloaderVersion();
-						if (MainBootloaderVersion < 0x0303)
+						if (MainBootloaderVersion < Constants.MIN_BL_VERSION_HEX)
 						{
 							Logging.WriteToLog(" - Bootloader is too old.  Aborting operation.");
 							Error = true;
@@ -526,7 +526,7 @@ namespace AMP1_8_M
 				// the unit to operate mode after an installer read.
 				if (UnitCommands.teTcpCommands.TCP_READ_PIC_PROGRAM_FLASH == Command)
 				{
-					if (MainBootloaderVersion >= 0x0303)
+					if (MainBootloaderVersion >= Constants.MIN_BL_VERSION_HEX)
 					{
 						SendManagerVersion();
 					}
@@ -539,13 +539,13 @@ namespace AMP1_8_M
 			ResyncUnitsViewWithSelectedUnit();
 			if (!Error)
 			{
-				string TargetDirectory = cProgrammingFiles.FormatProgrammingFileName(SNFragment,FragmentName,Version);
-				string FlashFilePath = Path.Combine(cProgrammingFiles.ProgrammingPath, TargetDirectory);
+				string FlashFileName = cProgrammingFiles.FormatProgrammingFileName(SNFragment,FragmentName,Version);
+				string FlashFilePath = Path.Combine(cProgrammingFiles.ProgrammingPath, FlashFileName);
 
 
 				// Earlier files with the same SN fragment are deleted before saving, so only the
 				// newest read remains for each flash type.
-				cProgrammingFiles.DeleteOldFiles(@"" + SNFragment + "");
+				cProgrammingFiles.DeleteOldFiles(SNFragment);
 				if (UnitCommands.teTcpCommands.TCP_READ_GRAPHICS_FPGA_FLASH == Command)
 				{
 					// Only graphics FPGA data is trimmed before it is saved.
@@ -684,7 +684,7 @@ namespace AMP1_8_M
 		void UnitOptionsDisplay()
 		{
 			// UnitIndex is -1 when no unit is selected.
-			bool oneFound = (-1 != UnitIndex);
+			bool oneFound = (Constants.INVALID_UNIT_INDEX != UnitIndex);
 
 			btnUnitsConfigIP.Enabled = oneFound;
 			UnitsUpdate.Enabled = oneFound;
@@ -864,7 +864,7 @@ namespace AMP1_8_M
 		{
 			// The current unit count is the minimum that the rescan must reach before addresses
 			// are reconciled.
-			int i = UnitsView.Items.Count;
+			int unitCount = UnitsView.Items.Count;
 
 			btnUnitsRefresh_Click(UnitsRefresh, new EventArgs());
 			setFakeTimeOut(6);
@@ -873,7 +873,7 @@ namespace AMP1_8_M
 			for (int pass = 0; pass < 10; pass++)
 			{
 				int retry = 0;
-				while (UnitsView.Items.Count < i)
+				while (UnitsView.Items.Count < unitCount)
 				{
 					UnitsRefresh.PerformClick();
 					setFakeTimeOut(5);
@@ -885,7 +885,7 @@ namespace AMP1_8_M
 
 				setFakeTimeOut(2);
 
-				if (UnitsView.Items.Count >= i)
+				if (UnitsView.Items.Count >= unitCount)
 				{
 					bool rescan = false;
 					foreach (ListViewItem lvi in UnitsView.Items)
@@ -1061,7 +1061,7 @@ namespace AMP1_8_M
 
 			selDiskDrive.Items.Clear();
 			selDiskDrive.Enabled = false;
-			NumDriveItemsChanged();;
+			NumDriveItemsChanged();
 		}
 
 		void AddUSB_DriveItem(object item)	{
