@@ -217,7 +217,7 @@ namespace AMP1_8_M
 			// return value is true if any delete threw; files after a failed one are still
 			// attempted.
 			const string FileSearchSpec = "*.woh";
-			bool ExceptionsOccured = false;
+			bool ExceptionsOccurred = false;
 
 			// Make sure the directory exists (it really should)
 			if (System.IO.Directory.Exists(sDeletePath))
@@ -236,18 +236,18 @@ namespace AMP1_8_M
 					{
 						Logging.WriteToLog(" -- " + System.IO.Path.GetFileName(CodeFile) + " could not be deleted.  Details: ");
 						Logging.LogError(ex);
-						ExceptionsOccured = true;
+						ExceptionsOccurred = true;
 					}
 					Logging.WriteToLog(" -- Deleted " + CodeFile);
 				}
 			}
 
-			return ExceptionsOccured;
+			return ExceptionsOccurred;
 		}
 
 		private bool CopyProgrammingFileToUsbDrive(string sDestPath, cProgrammingFiles.fileTypes FileType)
 		{
-			bool ExceptionsOccured = false;
+			bool ExceptionsOccurred = false;
 
 			try
 			{
@@ -265,9 +265,9 @@ namespace AMP1_8_M
 			{
 				Logging.WriteToLog(" - Unable to copy programming files to USB drive.  Details: ");
 				Logging.LogError(ex);
-				ExceptionsOccured = true;
+				ExceptionsOccurred = true;
 			}
-			return ExceptionsOccured;
+			return ExceptionsOccurred;
 		}
 		#endregion
 
@@ -278,7 +278,7 @@ namespace AMP1_8_M
 			// change mid-operation.
 			this.Enabled = false;
 
-			bool ExceptionsOccured = false;
+			bool ExceptionsOccurred = false;
 
 			string TheDrivePath = null;
 			string TheProgrammingPath = null;
@@ -304,11 +304,11 @@ namespace AMP1_8_M
 			{
 				Logging.WriteToLog(" - Unable to open selected USB drive.  Details: ");
 				Logging.LogError(ex);
-				ExceptionsOccured = true;
+				ExceptionsOccurred = true;
 			}
 
 			// Set up the directories for programming
-			if (!ExceptionsOccured)
+			if (!ExceptionsOccurred)
 			{
 				// MakeUsbDriveProgrammingDirectory returns null on failure. The check below also
 				// covers the case where the drive could not be opened.
@@ -316,45 +316,45 @@ namespace AMP1_8_M
 			}
 			if (string.IsNullOrEmpty(TheProgrammingPath))
 			{
-				ExceptionsOccured = true;
+				ExceptionsOccurred = true;
 			}
 
 			// Delete all old programming files
-			if (!ExceptionsOccured)
+			if (!ExceptionsOccurred)
 			{
 				Logging.WriteToLog(" - Deleting any existing files on the USB drive");
 				dlgUpdate.DisplayText = "Deleting existing contents.";
 				dlgUpdate.Refresh();
 				// Old .woh files are deleted before copying. Each step runs only if every earlier
 				// step succeeded, so the first failure skips the rest.
-				ExceptionsOccured = DeleteAllUsbProgrammingFiles(TheProgrammingPath);
+				ExceptionsOccurred = DeleteAllUsbProgrammingFiles(TheProgrammingPath);
 			}
 
 			// Copy all the programming files.
-			if (!ExceptionsOccured)
+			if (!ExceptionsOccurred)
 			{
 				Logging.WriteToLog(" - Copying programming files to the USB drive");
 				dlgUpdate.DisplayText = "Copying graphics programming file.";
 				dlgUpdate.Refresh();
-				ExceptionsOccured = CopyProgrammingFileToUsbDrive(TheProgrammingPath, cProgrammingFiles.fileTypes.GraphicsFPGA);
+				ExceptionsOccurred = CopyProgrammingFileToUsbDrive(TheProgrammingPath, cProgrammingFiles.fileTypes.GraphicsFPGA);
 			}
-			if (!ExceptionsOccured)
+			if (!ExceptionsOccurred)
 			{
 				dlgUpdate.DisplayText = "Copying main FPGA programming file.";
 				dlgUpdate.Refresh();
-				ExceptionsOccured = CopyProgrammingFileToUsbDrive(TheProgrammingPath, cProgrammingFiles.fileTypes.MainFPGA);
+				ExceptionsOccurred = CopyProgrammingFileToUsbDrive(TheProgrammingPath, cProgrammingFiles.fileTypes.MainFPGA);
 			}
-			if (!ExceptionsOccured)
+			if (!ExceptionsOccurred)
 			{
 				dlgUpdate.DisplayText = "Copying application programming file.";
 				dlgUpdate.Refresh();
-				ExceptionsOccured = CopyProgrammingFileToUsbDrive(TheProgrammingPath, cProgrammingFiles.fileTypes.PICMainCode);
+				ExceptionsOccurred = CopyProgrammingFileToUsbDrive(TheProgrammingPath, cProgrammingFiles.fileTypes.PICMainCode);
 			}
-			if (!ExceptionsOccured)
+			if (!ExceptionsOccurred)
 			{
 				dlgUpdate.DisplayText = "Copying bootloader installer.";
 				dlgUpdate.Refresh();
-				ExceptionsOccured = CopyProgrammingFileToUsbDrive(TheProgrammingPath, cProgrammingFiles.fileTypes.PICBlInstaller);
+				ExceptionsOccurred = CopyProgrammingFileToUsbDrive(TheProgrammingPath, cProgrammingFiles.fileTypes.PICBlInstaller);
 			}
 
 			// Close the update dialog
@@ -362,7 +362,7 @@ namespace AMP1_8_M
 			dlgUpdate.Dispose();
 
 			// See if there were any exceptions and inform the user of success or failure.
-			if (ExceptionsOccured)
+			if (ExceptionsOccurred)
 			{
 				MessageBox.Show("One or more files could not be copied to the flash drive.  Check the the log file for details.", 
 								"Programming File Copy Error",
@@ -884,7 +884,7 @@ namespace AMP1_8_M
 				System.Threading.Thread.CurrentThread.Join(100);
 				CurrentTime = System.DateTime.Now;
 				Delta = CurrentTime - StartTime;
-				PercentComplete = (float)(((double)Delta.TotalMilliseconds / (double)MaxWaitTime.TotalMilliseconds) * 100);
+				PercentComplete = (float)((Delta.TotalMilliseconds / MaxWaitTime.TotalMilliseconds) * 100);
 				if (0 > PercentComplete) PercentComplete = 0;
 				UFDialog.UpdateProgress(PercentComplete);
 				Application.DoEvents();
@@ -904,7 +904,7 @@ namespace AMP1_8_M
 				{
 					TimeUp = true;
 				}
-				PercentComplete = (float)(((double)Delta.TotalMilliseconds / (double)MaxWaitTime.TotalMilliseconds) * 100);
+				PercentComplete = (float)((Delta.TotalMilliseconds / MaxWaitTime.TotalMilliseconds) * 100);
 				if (0 > PercentComplete) PercentComplete = 0;
 				if (100 < PercentComplete) PercentComplete = 100;
 				UFDialog.UpdateProgress(PercentComplete);
