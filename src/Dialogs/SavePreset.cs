@@ -161,8 +161,8 @@ namespace AMP1_8_M.Dialogs
 
 		private void txtInputLabel_Enter(object sender, EventArgs e)
 		{
-			var sen = (TextBox) sender;
-			sen.SelectAll();
+			var TheTextBox = (TextBox) sender;
+			TheTextBox.SelectAll();
 		}
 
 		public string PresetName

@@ -86,8 +86,7 @@ namespace AMP1_8_M.Dialogs
 				{
 					tb.Text = tb.Text.Substring(0, 20);
 				}
-				bool enabled = this.IV.FileNameValidate(tb);
-				this.btnEnter.Enabled = enabled;
+				this.btnEnter.Enabled = this.IV.FileNameValidate(tb);
 			}
 			else
 			{
