@@ -443,16 +443,16 @@ namespace AMP1_8_M.Controls
 
             for (int i = 0; i < dsLM.Segment.Count; i++)
             {
-                AMP1_8_M.Class.LevelMeters.SegmentRow segmentTable = dsLM.Segment[i];
+                AMP1_8_M.Class.LevelMeters.SegmentRow segmentRow = dsLM.Segment[i];
                 if (scale == "AES")
                 {
-                    udTopMidLimit.Items[i] = segmentTable.dBFS;
-                    udBotMidLimit.Items[i] = segmentTable.dBFS;
+                    udTopMidLimit.Items[i] = segmentRow.dBFS;
+                    udBotMidLimit.Items[i] = segmentRow.dBFS;
                 }
                 else
                 {
-                    udTopMidLimit.Items[i] = segmentTable.dBr;
-                    udBotMidLimit.Items[i] = segmentTable.dBr;
+                    udTopMidLimit.Items[i] = segmentRow.dBr;
+                    udBotMidLimit.Items[i] = segmentRow.dBr;
                 }
             }
 
@@ -509,14 +509,14 @@ namespace AMP1_8_M.Controls
             Int32 indx = 0;
             for (int i = 16; i > -73; i--)
             {
-                AMP1_8_M.Class.LevelMeters.SegmentRow segmentTable = dsLM.Segment.AddSegmentRow(indx, i);
-                udTopMidLimit.Items.Add(segmentTable.dBFS);
-                udBotMidLimit.Items.Add(segmentTable.dBFS);
+                AMP1_8_M.Class.LevelMeters.SegmentRow segmentRow = dsLM.Segment.AddSegmentRow(indx, i);
+                udTopMidLimit.Items.Add(segmentRow.dBFS);
+                udBotMidLimit.Items.Add(segmentRow.dBFS);
 
                 // Only values of 0 and below go into the reference list, so its index k equals
                 // -value. That gives 73 entries.
                 if (i <= 0)
-                    upMeterReference.Items.Add(segmentTable.Reference);
+                    upMeterReference.Items.Add(segmentRow.Reference);
 
                 indx++;
             }

@@ -20,7 +20,7 @@ namespace AMP1_8_M.Controls
         bool _isText1Valid;
 
         /// <summary>
-        /// Control valididation flag for line 2.
+        /// Control validation flag for line 2.
         /// </summary>
         bool _isText2Valid;
 

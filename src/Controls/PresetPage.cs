@@ -10,7 +10,7 @@ namespace AMP1_8_M.Controls {
         /// Seven save rows for user presets 0..6; recall has an eighth slot for the default pair,
         /// so indices 0..6 are shared and index 7 exists only in recallButton.
         /// </summary>
-        private PresetStore[] presetStore = new PresetStore[7];
+        private PresetStore[] presetStore = new PresetStore[Constants.NumPresets];
         private Button[] recallButton = new Button[8];
         private SavePreset SavePresetDlg = new SavePreset();
         private cUserSettings UserSettings;
@@ -33,10 +33,9 @@ namespace AMP1_8_M.Controls {
         /// callers step by 2 to get "1/2", "3/4", "5/6".
         /// </summary>
         private string CreatePresetButtonText(int ButtonNumber) {
-            string num1 = ButtonNumber.ToString();
+            string firstNumber = ButtonNumber.ToString();
             ButtonNumber++;
-            string num2 = num1 + "/" + ButtonNumber.ToString();
-            return num2;
+            return firstNumber + "/" + ButtonNumber.ToString();
         }
 
         private void EnableRecallButton(Button Rb) {
@@ -91,7 +90,7 @@ namespace AMP1_8_M.Controls {
             int y = 40;Size ControlSize = new Size(414, 27);
             byte ButtonNumber = 1;
             PresetCount = 0;
-            for (; PresetCount < 7; PresetCount++) {
+            for (; PresetCount < Constants.NumPresets; PresetCount++) {
                 PresetStore NewPresetStore = new PresetStore();
                 NewPresetStore.ButtonText = CreatePresetButtonText(ButtonNumber);
                 // The handler reads PresetIndex when clicked, so setting it on the next line still
@@ -157,8 +156,8 @@ namespace AMP1_8_M.Controls {
                 this.Enabled = false;
                 // The "<Empty>" placeholder set by ResyncPageWithData is swapped for a default
                 // name so it is never offered as a real name.
-                if ("<Empty>" == PresetName) {
-                    PresetName = "AMP1-8-M Preset";
+                if (Constants.PresetEmptyName == PresetName) {
+                    PresetName = Constants.PresetDefaultName;
                     }SavePresetDlg.PresetName = PresetName;
                 SavePresetDlg.Sdi1OnRecall = presetStore[PresetIndex].SelectSdi1OnRecall;
                 if (DialogResult.OK != SavePresetDlg.ShowDialog(this)) {
@@ -179,7 +178,7 @@ namespace AMP1_8_M.Controls {
             if (UserSettings == null) {
                 return;}byte PresetCount = 0;
             PresetCount = 0;
-            for (; PresetCount < 7; PresetCount++) {
+            for (; PresetCount < Constants.NumPresets; PresetCount++) {
                 PresetStore Ps = presetStore[PresetCount];
                 Button Rb = recallButton[PresetCount];
                 if (UserSettings.PresetIsValid(PresetCount)) {EnableRecallButton(Rb); Ps.PresetName = UserSettings.GetPresetName(PresetCount);
@@ -187,7 +186,7 @@ namespace AMP1_8_M.Controls {
                 else {DisableRecallButton(recallButton[PresetCount]);
                     // Empty presets show "<Empty>" and default to SDI 1 on recall;
                     // PresetSaveButton_Click depends on this exact text.
-                    Ps.PresetName = "<Empty>"; Ps.SelectSdi1OnRecall = true;}}}
+                    Ps.PresetName = Constants.PresetEmptyName; Ps.SelectSdi1OnRecall = true;}}}
         private void PresetPage_VisibleChanged(Object sender, EventArgs e) {ResyncPageWithData();
         }
     }

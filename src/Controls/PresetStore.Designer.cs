@@ -136,9 +136,9 @@ namespace AMP1_8_M.Controls
 			get { return this.PresetNameTb.Text; }
 			set 
 			{
-				if (21 <= value.Length)
+				if (Constants.PresetNameNumBytes <= value.Length)
 				{
-					value = value.Substring(0, 21);
+					value = value.Substring(0, Constants.PresetNameNumBytes);
 				}
 				this.PresetNameTb.Text = value;
 			}
@@ -147,12 +147,12 @@ namespace AMP1_8_M.Controls
 		public byte PresetIndex
 		{
 			get { return this.MyPresetIndex; }
-			set { if (7 > value) { this.MyPresetIndex = value; } }
+			set { if (Constants.NumPresets > value) { this.MyPresetIndex = value; } }
 		}
 
 		private void PresetNameTb_MouseClick(object sender, MouseEventArgs e)
 		{
-			if (this.PresetNameTb.Text == "<Empty>")
+			if (this.PresetNameTb.Text == Constants.PresetEmptyName)
 			{
 				this.PresetNameTb.Text = "";
 				this.PresetNameTb.Refresh();

@@ -82,8 +82,7 @@ namespace AMP1_8_M.Controls
         /// </summary>
         public byte fromBits(byte p1, byte p2, byte p3, byte p4, byte p5, byte p6, byte p7, byte p8)
         {
-            byte b = Convert.ToByte(p1 | p2 << 1 | p3 << 2 | p4 << 3 | p5 << 4 | p6 << 5 | p7 << 6 | p8 << 7);
-            return b;
+            return Convert.ToByte(p1 | p2 << 1 | p3 << 2 | p4 << 3 | p5 << 4 | p6 << 5 | p7 << 6 | p8 << 7);
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace AMP1_8_M.Controls
         /// </summary>
         private void SDI16ChannelPairTrim_Load(object sender, EventArgs e)
         {
-            this._TrimLevel = new sbyte[16];
+            this._TrimLevel = new sbyte[Constants.NumChannels];
         }
 
         /// <summary>
