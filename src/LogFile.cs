@@ -38,12 +38,12 @@ namespace AMP1_8_M
 			// one file even past midnight.
 			if (this._filename == null)
 			{
-				string s = Path.Combine(cProgrammingFiles.UserPath, "Ralvoria_AMP1-8-M_Update_Log _{0}_{1}.txt");
+				string pattern = Path.Combine(cProgrammingFiles.UserPath, "Ralvoria_AMP1-8-M_Update_Log _{0}_{1}.txt");
 				// Tries suffixes 1 to 98 and takes the first free one. If all are taken, the last
 				// name tried (98) is reused and appended to.
 				for (int i = 1; i < 0x63; i++)
 				{
-					_filename = string.Format(s, (object)System.DateTime.Now.ToString("yyyyMMdd"), (object)i);
+					_filename = string.Format(pattern, System.DateTime.Now.ToString("yyyyMMdd"), i);
 					if (!File.Exists(_filename))
 					{
 						break;
@@ -55,21 +55,21 @@ namespace AMP1_8_M
 
 		public string GetCurrentLog()
 		{
-			string s = FileName();
-			if (File.Exists(s))
+			string path = FileName();
+			if (File.Exists(path))
 			{
 				StringBuilder builder = new StringBuilder();
-				string[] textArray = File.ReadAllLines(s);
-				foreach (string str2 in textArray)
+				string[] lines = File.ReadAllLines(path);
+				foreach (string fullLine in lines)
 				{
-					string str = str2;
-					if (str.Length > 200)
+					string line = fullLine;
+					if (line.Length > 200)
 					{
 						// Lines are cut to 200 characters for display only. The file keeps them
 						// whole.
-						str = str.Substring(0, 200);
+						line = line.Substring(0, 200);
 					}
-					builder.AppendLine(str);
+					builder.AppendLine(line);
 				}
 				return builder.ToString();
 			}
@@ -79,22 +79,22 @@ namespace AMP1_8_M
 		public void WriteToLog(string text)
 		{
 			StreamWriter writer = null;
-			string s = FileName();
-			if (!Directory.Exists(s))
+			string path = FileName();
+			if (!Directory.Exists(path))
 			{
-				Directory.CreateDirectory(Path.GetDirectoryName(s));
+				Directory.CreateDirectory(Path.GetDirectoryName(path));
 			}
-			bool flag = false;
+			bool opened = false;
 			// Retries every 10 ms, for about a second at most, while the file is held elsewhere.
 			// A file that does not open by then leaves the line out of the file.
-			for (int tries = 0; !flag && tries < 100; tries++)
+			for (int tries = 0; !opened && tries < 100; tries++)
 			{
 				try
 				{
 					// A new file gets the header before its first line.
-					if (!File.Exists(s))
+					if (!File.Exists(path))
 					{
-						writer = File.CreateText(s);
+						writer = File.CreateText(path);
 						lock(writer)
 						{
 							writer.Write(LogHeader());
@@ -102,13 +102,13 @@ namespace AMP1_8_M
 					}
 					else
 					{
-						writer = File.AppendText(s);
+						writer = File.AppendText(path);
 					}
-					flag = true;
+					opened = true;
 				}
 				catch
 				{
-					flag = false;
+					opened = false;
 					System.Threading.Thread.CurrentThread.Join(10);
 				}
 			}

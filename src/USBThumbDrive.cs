@@ -28,8 +28,7 @@ namespace AMP1_8_M
             {
                 get
                 {
-                    USBManagement.UsbDiskCollection dc = USB_Mgmt.GetAvailableDisks();
-                    return dc;
+                    return USB_Mgmt.GetAvailableDisks();
                 }
             }
 

@@ -392,7 +392,7 @@ namespace AMP1_8_M
         {
             // A read request is the 8-byte header, a 4-byte start address, then a 2-byte read
             // size, all little-endian as BitConverter produces them on x86.
-            byte[] retBytes = new byte[8 + 4 + 2];
+            byte[] retBytes = new byte[NumHeaderBytes + 4 + 2];
             byte[] ReadSize = BitConverter.GetBytes(NumBytesToRead);
             byte[] StartingAddressBytes = BitConverter.GetBytes(StartAddress);
 
@@ -426,7 +426,7 @@ namespace AMP1_8_M
             // The packet is the 8-byte header, then an optional 4-byte start address, then the
             // data. For example, 10 data bytes with a start address gives 8 + 4 + 10 = 22 bytes,
             // and a length field of 14.
-            int RetByteIndex = 8 + NumDataBytes;    // Start of DataField
+            int RetByteIndex = (int)NumHeaderBytes + NumDataBytes;    // Start of DataField
             UInt32 Index = NumHeaderBytes;
             byte[] NumDataBytesField = null;
 
@@ -631,7 +631,7 @@ namespace AMP1_8_M
 
                 case UnitCommands.teTcpCommands.TCP_GET_UNIT_NAME:
                     // 16 name bytes follow the 8-byte header.
-                    NumBytes = 16 + 8;
+                    NumBytes = (Int16)(NumHeaderBytes + 16);
                     break;
 
                 case UnitCommands.teTcpCommands.TCP_READ_PIC_PROGRAM_FLASH:

@@ -205,9 +205,9 @@ namespace AMP1_8_M
                  * discovery on each of the detected networks.  That way, at least one
                  * discovery will likely make it through to pupulate the discovery window.
                  */
-                foreach (IPAddress i in this.HostBroadcastAddresses)
+                foreach (IPAddress broadcastAddress in this.HostBroadcastAddresses)
                 {
-                    Udp.UDPClient.Send(DiscoverMsg, DiscoverMsg.Length, new IPEndPoint(i,30303));
+                    Udp.UDPClient.Send(DiscoverMsg, DiscoverMsg.Length, new IPEndPoint(broadcastAddress,30303));
                 }
             }
             catch (Exception e)
@@ -278,7 +278,7 @@ namespace AMP1_8_M
             // keeps the broadcast endpoint.
             UdpState u = (UdpState)ar.AsyncState;
             // Get the buffer that received the message. 
-            string receiveBytes = Encoding.ASCII.GetString(u.UDPClient.EndReceive(ar, ref u.EP));
+            string reply = Encoding.ASCII.GetString(u.UDPClient.EndReceive(ar, ref u.EP));
             // Post a receive so the next response can be processed.
             u.UDPClient.BeginReceive(new System.AsyncCallback(ReceiveCallback), u);
             String SenderIP = u.EP.Address.ToString();
@@ -292,16 +292,16 @@ namespace AMP1_8_M
                     // The address is recorded before the request check, so a sender whose message
                     // is a discovery request is ignored until the next broadcast.
                     aryIP.Add(SenderIP);
-                    receiveBytes = SenderIP + "\n" + receiveBytes.Replace("\r\n", "\n");
+                    reply = SenderIP + "\n" + reply.Replace("\r\n", "\n");
                     // Matches part of the discovery request text, so requests from any host are
                     // not listed as units.
-                    if (receiveBytes.IndexOf("covery: Wh") > -1)
+                    if (reply.IndexOf("covery: Wh") > -1)
                     {
                         return;
                     }
 
                     // Add the list of discovered units to the other thread
-                    ResultsView.Invoke(new AddTolstDiscoveredDevices(AddDiscoveryEntry), receiveBytes);
+                    ResultsView.Invoke(new AddTolstDiscoveredDevices(AddDiscoveryEntry), reply);
                 }
             }
         }

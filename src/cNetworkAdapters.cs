@@ -56,8 +56,7 @@ namespace AMP1_8_M
 
 			// The IPAddress(long) constructor reads the value in the same byte order BitConverter
 			// used, so the octets come back in network order.
-			IPAddress broadcastAddr = new IPAddress(broadcast);
-			return broadcastAddr;
+			return new IPAddress(broadcast);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace AMP1_8_M.Class
         /// <param name="ip"></param>
         /// <param name="subnet"></param>
         /// <returns></returns>
-        public static IPAddress isSameSubnet( IPAddress ip, IPAddress subnet )
+        public static IPAddress GetLocalAddressWithMask( IPAddress ip, IPAddress subnet )
         {
             // Returns the first match across all interfaces, in enumeration order, or null when no
             // unicast entry has this mask.
@@ -46,8 +46,8 @@ namespace AMP1_8_M.Class
         public static bool isValidPair(string IP, string IPMask )
         {
             bool valid = true;
-            var num = IP.Split( '.' );
-            var num1 = IPMask.Split('.');
+            var ipParts = IP.Split( '.' );
+            var maskParts = IPMask.Split('.');
             IPAddress ipAddress = null;
             IPAddress ipMask = null;
             uint ThisIp = 0;
@@ -55,8 +55,8 @@ namespace AMP1_8_M.Class
 
             // At least four dot-separated parts are required because IPAddress.TryParse also
             // accepts short forms such as "10.1".
-            if( valid && num.Count() < 4 ) valid = false;
-            if( valid && num1.Count() < 4 ) valid = false;
+            if( valid && ipParts.Count() < 4 ) valid = false;
+            if( valid && maskParts.Count() < 4 ) valid = false;
             if( valid ) valid = IPAddress.TryParse(IP, out ipAddress);
             if( valid ) valid = IPAddress.TryParse(IPMask, out ipMask);
             if( valid )
@@ -79,8 +79,8 @@ namespace AMP1_8_M.Class
         {
             // Both values keep the byte layout of the inputs, so the AND and NOT work whatever the
             // byte order.
-            uint NetworkAddress = ThisIp & ~ThisMask;
-            uint BroadcastAddress = ThisIp & ThisMask;
+            uint HostPart = ThisIp & ~ThisMask;
+            uint NetworkPart = ThisIp & ThisMask;
 
             //The address of any host may not be all zero bits or all one bits (all zeros or all ones).
             if (UInt32.MaxValue == ThisIp) return false;
@@ -91,12 +91,12 @@ namespace AMP1_8_M.Class
             //Validate the mask. Check for typical error in 255.255.255.125 or similar.
             bool seenNetworkBits = false;
             uint TopMask = 0x80000000;
-            uint temp = BitConverter.ToUInt32(BitConverter.GetBytes(ThisMask).Reverse().ToArray(), 0);
+            uint MaskMsbFirst = BitConverter.ToUInt32(BitConverter.GetBytes(ThisMask).Reverse().ToArray(), 0);
             uint RemainingMask = 0;
 
             for (int i = 0; i < 32; i++)
             {
-                RemainingMask = TopMask & temp;
+                RemainingMask = TopMask & MaskMsbFirst;
                 if (!seenNetworkBits)
                 {
                     if (RemainingMask == 0)
@@ -120,13 +120,13 @@ namespace AMP1_8_M.Class
             //You cannot route a subnet 
             if (224 > BitConverter.GetBytes(ThisMask).Reverse().ToArray()[3]) return false;
             //Host section cannot be all zero bits
-            if (0 == NetworkAddress) return false;
+            if (0 == HostPart) return false;
             //Network section cannot be all zero bits
-            if (0 == BroadcastAddress) return false;
+            if (0 == NetworkPart) return false;
             //Ip-address cannot have all one bits in the host section.
-            if ((~ThisMask) == NetworkAddress) return false;
+            if ((~ThisMask) == HostPart) return false;
             //Ip-address cannot have all one bits in the network section.
-            if (ThisMask == BroadcastAddress) return false;
+            if (ThisMask == NetworkPart) return false;
 
             return true;
         }

@@ -28,8 +28,7 @@ namespace AMP1_8_M.Class
 
         public static string getIPtoString(byte[] b)
         {
-            string ip = string.Format("{0}.{1}.{2}.{3}", Convert.ToString(b[3]), Convert.ToString(b[2]), Convert.ToString(b[1]), Convert.ToString(b[0]));
-        	return(ip);
+            return string.Format("{0}.{1}.{2}.{3}", Convert.ToString(b[3]), Convert.ToString(b[2]), Convert.ToString(b[1]), Convert.ToString(b[0]));
         }
     }
 
