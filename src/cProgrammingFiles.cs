@@ -48,15 +48,13 @@ namespace AMP1_8_M
 		/// <returns>Always false</returns>
 		public bool Initialize()
         {
-            bool bReturn = false;
-
             // Cleared first so callers never see a true left over from an earlier scan.
             AllProgFilesFound = false;
 
             // A new set is made on each call, so versions from an earlier scan never carry over.
             VsProgFiles = new cVersionSetProgrammingFiles();
             GetAllFileVersions();
-            return bReturn;
+            return false;
         }
 
         /// <summary>
@@ -145,7 +143,6 @@ namespace AMP1_8_M
         {
             // Example: ("848200", "MAIN_FPGA", "01.16") gives "848200_MAIN_FPGA_V01.16.woh".
             string sFormatted = "{0}_{1}_V{2}{3}";
-            string r = null;
 
             // Any empty part gives "", so the caller gets no half-built name.
             if (string.IsNullOrEmpty(PartNumber) || string.IsNullOrEmpty(RootName) || string.IsNullOrEmpty(FileVersion))
@@ -153,9 +150,7 @@ namespace AMP1_8_M
                 return "";
             }
             
-            r = string.Format(CultureInfo.InvariantCulture, sFormatted, PartNumber, RootName, FileVersion, ".woh");
-            
-            return r;
+            return string.Format(CultureInfo.InvariantCulture, sFormatted, PartNumber, RootName, FileVersion, ".woh");
         }
 
         public string GetLocalProgrammingFileName(fileTypes ftype)
@@ -171,25 +166,25 @@ namespace AMP1_8_M
             {
                 case fileTypes.MainFPGA:
                     sBaseName = "MAIN_FPGA";
-                    PartNumber = "848200";
+                    PartNumber = Constants.MAIN_FPGA_PN;
                     VString = VsProgFiles.MainFpga.VString;
                     break;
 
                 case fileTypes.GraphicsFPGA:
                     sBaseName = "GRPX_8_FPGA";
-                    PartNumber = "848311";
+                    PartNumber = Constants.GRPX_FPGA_PN;
                     VString = VsProgFiles.Graphics.VString;
                     break;
 
                 case fileTypes.PICMainCode:
                     sBaseName = "PIC_8_MAIN";
-                    PartNumber = "848308";
+                    PartNumber = Constants.PIC_CODE_PN;
                     VString = VsProgFiles.PicApp.VString;
                     break;
 
                 case fileTypes.PICBlInstaller:
                     sBaseName = "PIC_8_BL_INST";
-                    PartNumber = "848310";
+                    PartNumber = Constants.PIC_BL_INSTALLER_PN;
                     VString = VsProgFiles.PicBootloader.VString;
                     break;
 
@@ -200,7 +195,7 @@ namespace AMP1_8_M
                 case fileTypes.PICFactorySettings:
 					// The factory settings name comes from what is on disk, not from a version,
 					// and can be null when no such file exists.
-					r = getLocalProgrammingFileName("848313");
+					r = getLocalProgrammingFileName(Constants.PIC_FACTORY_SET_PN);
                     break;
             }
             // Only the firmware cases reach here with r still null and build the name from part
@@ -223,11 +218,11 @@ namespace AMP1_8_M
 
 			// One search per part number. The factory settings file is the only one with the .wcfg
 			// extension.
-			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*848200*.woh"));
-			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*848311*.woh"));
-			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*848308*.woh"));
-			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*848310*.woh"));
-			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*848313*.wcfg"));
+			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*" + Constants.MAIN_FPGA_PN + "*.woh"));
+			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*" + Constants.GRPX_FPGA_PN + "*.woh"));
+			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*" + Constants.PIC_CODE_PN + "*.woh"));
+			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*" + Constants.PIC_BL_INSTALLER_PN + "*.woh"));
+			allFileNames.AddRange(Directory.GetFiles(ProgrammingPath, "*" + Constants.PIC_FACTORY_SET_PN + "*.wcfg"));
 
 			sReturn = new string[allFileNames.Count];
 			for (int n = 0; n < allFileNames.Count; n++)
@@ -283,19 +278,19 @@ namespace AMP1_8_M
 				// If several files hold the same part number, the last one in the list wins.
 				sItem = sFiles[n];
 
-				if (-1 < sItem.IndexOf("848200"))
+				if (-1 < sItem.IndexOf(Constants.MAIN_FPGA_PN))
 					sMainFpga = sItem;
 
-				if (-1 < sItem.IndexOf("848311"))
+				if (-1 < sItem.IndexOf(Constants.GRPX_FPGA_PN))
 					sGraphics = sItem;
 
-				if (-1 < sItem.IndexOf("848308"))
+				if (-1 < sItem.IndexOf(Constants.PIC_CODE_PN))
 					sPicApp = sItem;
 
-				if (-1 < sItem.IndexOf("848310"))
+				if (-1 < sItem.IndexOf(Constants.PIC_BL_INSTALLER_PN))
 					sPicBootloader = sItem;
 
-				if (-1 < sItem.IndexOf("848313"))
+				if (-1 < sItem.IndexOf(Constants.PIC_FACTORY_SET_PN))
 					sPicFactory = sItem;
 			}
 
@@ -344,8 +339,7 @@ namespace AMP1_8_M
 		public static string FilePartnumber(string filename)
         {
 			// Throws if the name is shorter than six characters.
-			string sPartnum = filename.Substring(0, 6);
-            return sPartnum;
+			return filename.Substring(0, 6);
         }
 
 		/// <summary>
@@ -619,8 +613,8 @@ namespace AMP1_8_M
 			uint newSizeROUND = newSize;
 			// Rounds up to a whole 4 KB sector. Example: newSize 0x1234 becomes 0x2000, and 0x2000
 			// stays 0x2000.
-			if (0 != (newSizeROUND % 0x1000))
-				newSizeROUND = newSize + (0x1000 - (newSize % 0x1000));
+			if (0 != (newSizeROUND % Constants.FlashBlockSize))
+				newSizeROUND = newSize + (Constants.FlashBlockSize - (newSize % Constants.FlashBlockSize));
 			Array.Resize<byte>(ref InData, (int)newSizeROUND);
 			return InData;
 		}
@@ -701,13 +695,13 @@ namespace AMP1_8_M
 					long l = reader.BaseStream.Length;
 					// 16 * 5 is the 80 bytes of header, length, checksum and reserved bytes. The
 					// rest must equal the stored length.
-					byte[] buffer2 = new byte[l - (16 * 5)];
-					if (buffer2.Length != iDataSize)
-						throw new Exception(" -- " + file + " reported length mismatch. Expected: " + iDataSize + " Obtained: " + buffer2.Length);
+					byte[] imageData = new byte[l - (16 * 5)];
+					if (imageData.Length != iDataSize)
+						throw new Exception(" -- " + file + " reported length mismatch. Expected: " + iDataSize + " Obtained: " + imageData.Length);
 					reader.BaseStream.Position = (16 * 5);
-					reader.Read(buffer2, 0, buffer2.Length);
+					reader.Read(imageData, 0, imageData.Length);
 
-					image = buffer2;
+					image = imageData;
 					FileVersion.VInt = info.Version;
 				}
 				else

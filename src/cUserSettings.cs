@@ -23,7 +23,7 @@ namespace AMP1_8_M
 
 			// Status 0 never equals index plus one (1 to 7), so every preset then reads as
 			// invalid.
-			for (Pst = 0; Pst < 7; Pst++)
+			for (Pst = 0; Pst < Constants.NumPresets; Pst++)
 			{
 				this.UserSettingsStruct.Preset[Pst].PresetStatus = 0;
 			}
@@ -53,8 +53,8 @@ namespace AMP1_8_M
 
 		public void SetVersionToCurrent()
 		{
-			this.UserSettingsStruct.NvRam.NvRamVersionLsb = 0;
-			this.UserSettingsStruct.NvRam.NvRamVersionMsb = 1;
+			this.UserSettingsStruct.NvRam.NvRamVersionLsb = Constants.NvRamVersionLsb;
+			this.UserSettingsStruct.NvRam.NvRamVersionMsb = Constants.NvRamVersionMsb;
 			this.UserSettingsStruct.NvRam.SettingNumberLsb = 0;
 			this.UserSettingsStruct.NvRam.SettingNumberMsb = 0;
 		}
@@ -116,19 +116,19 @@ namespace AMP1_8_M
 		public bool PresetIsValid(byte PresetIndex)
 		{
 			bool retVal = true;
-			byte i;
+			byte Status;
 
-			if (PresetIndex >= 7)
+			if (PresetIndex >= Constants.NumPresets)
 			{
 				retVal = false;
 			}
 			else
 			{
-				i = this.UserSettingsStruct.Preset[PresetIndex].PresetStatus;
+				Status = this.UserSettingsStruct.Preset[PresetIndex].PresetStatus;
 
 				// A preset counts as valid only when its status byte equals its index plus one, so
 				// preset 2 needs status 3; a status of 0 never matches.
-				if ((((PresetIndex + 1) & 0xFF) != i))
+				if ((((PresetIndex + 1) & 0xFF) != Status))
 				{
 					retVal = false;
 				}
@@ -139,7 +139,7 @@ namespace AMP1_8_M
 
 		public string GetPresetName(byte PresetIndex)
 		{
-			if (PresetIndex >= 7)
+			if (PresetIndex >= Constants.NumPresets)
 			{
 				return "";
 			}
@@ -149,7 +149,7 @@ namespace AMP1_8_M
 
 		public bool Sdi1SelectedOnRecall(byte PresetIndex)
 		{
-			if (PresetIndex >= 7)
+			if (PresetIndex >= Constants.NumPresets)
 			{
 				return true;
 			}
@@ -166,7 +166,7 @@ namespace AMP1_8_M
 
 		public void SavePreset(byte PresetIndex, string Name, bool SelectSdi1OnRecall)
 		{
-			if (PresetIndex >= 7)
+			if (PresetIndex >= Constants.NumPresets)
 			{
 				return;
 			}
@@ -174,7 +174,7 @@ namespace AMP1_8_M
 			this.UserSettingsStruct.Preset[PresetIndex].SdiData[0] = this.UserSettingsStruct.NvRam.SdiData[0];
 			this.UserSettingsStruct.Preset[PresetIndex].SdiData[1] = this.UserSettingsStruct.NvRam.SdiData[1];
 
-			this.UserSettingsStruct.Preset[PresetIndex].PresetName = cUtils.CopyStringToCString(Name, 21);
+			this.UserSettingsStruct.Preset[PresetIndex].PresetName = cUtils.CopyStringToCString(Name, Constants.PresetNameNumBytes);
 
 			if (SelectSdi1OnRecall == true)
 			{
@@ -192,7 +192,7 @@ namespace AMP1_8_M
 
 		public void RecallPreset(byte PresetIndex)
 		{
-			if (PresetIndex >= 7)
+			if (PresetIndex >= Constants.NumPresets)
 			{
 				return;
 			}
@@ -250,24 +250,24 @@ namespace AMP1_8_M
 			RetVal.SpeakerIconAssigns = new byte[4];
 			for (SpeakerNum = 0; SpeakerNum <= 3; SpeakerNum++)
 			{
-				// Sixteen times 9 plus 9 puts 9 in both nibbles of the byte, giving 0x99.
-				RetVal.SpeakerIconAssigns[SpeakerNum] = (byte)(16 * 0x09 + 0x09);
+				// 0x99 puts 9 in both nibbles of the byte.
+				RetVal.SpeakerIconAssigns[SpeakerNum] = Constants.DefaultSpeakerAssignmentByte;
 			}
-			RetVal.PhaseLedsDisplayed = 0xFF;
+			RetVal.PhaseLedsDisplayed = Constants.DefaultPhaseLedsDisplayed;
 			RetVal.PairName = new byte[128];
 
 			PairString = "Pair";
 			FirstNumberInPair = 1;
 
-			for (PairIndex = 0; PairIndex < 8; PairIndex++)
+			for (PairIndex = 0; PairIndex < Constants.NumPairs; PairIndex++)
 			{
 				NumString = FirstNumberInPair.ToString();
 				// Each pair takes 16 bytes: "Pair" in the first 8 and its number in the next 8.
 				// Pair index 2 puts "Pair" at 32 and "3" at 40, and 8 pairs fill the 128 bytes.
-				FirstCharInByteArray = PairIndex * 2 * 8;
-				SecondCharInByteArray = FirstCharInByteArray + 8;
-				cUtils.CopyStringIntoByteArray(RetVal.PairName, PairString, FirstCharInByteArray, 8);
-				cUtils.CopyStringIntoByteArray(RetVal.PairName, NumString, SecondCharInByteArray, 8);
+				FirstCharInByteArray = PairIndex * Constants.PairNameNumLines * Constants.PairNameNumBytesPerLine;
+				SecondCharInByteArray = FirstCharInByteArray + Constants.PairNameNumBytesPerLine;
+				cUtils.CopyStringIntoByteArray(RetVal.PairName, PairString, FirstCharInByteArray, Constants.PairNameNumBytesPerLine);
+				cUtils.CopyStringIntoByteArray(RetVal.PairName, NumString, SecondCharInByteArray, Constants.PairNameNumBytesPerLine);
 				FirstNumberInPair++;
 			}
 
@@ -276,18 +276,18 @@ namespace AMP1_8_M
 
 		private tsSdiInputRelatedData GetDefaultSdiData()
 		{
-			byte CopyNo;
+			byte Channel;
 
-			tsSdiInputRelatedData Original = new tsSdiInputRelatedData();
-			Original.TrimLevel = new sbyte[16];
-			Original.Reserved = new byte[16];
+			tsSdiInputRelatedData RetVal = new tsSdiInputRelatedData();
+			RetVal.TrimLevel = new sbyte[Constants.NumChannels];
+			RetVal.Reserved = new byte[16];
 
-			for (CopyNo = 0; CopyNo < 16; CopyNo++)
-				Original.TrimLevel[CopyNo] = 0;
+			for (Channel = 0; Channel < Constants.NumChannels; Channel++)
+				RetVal.TrimLevel[Channel] = Constants.DefaultTrimLevel;
 
-			Original.MainScreenData = this.GetDefaultMainScreenData();
+			RetVal.MainScreenData = this.GetDefaultMainScreenData();
 
-			return Original;
+			return RetVal;
 		}
 
 		public void SetSdiDataToDefault()
@@ -315,7 +315,7 @@ namespace AMP1_8_M
 			}
 
 			// The loop stops at the first valid preset that matches both inputs.
-			for (i = 0; i < 7 && !retVal; i++)
+			for (i = 0; i < Constants.NumPresets && !retVal; i++)
 			{
 				if (
 						this.PresetIsValid(i)
@@ -335,8 +335,8 @@ namespace AMP1_8_M
 		public void SetUnitName(string NewName)
 		{
 			// A new 16-byte array means no characters from a longer earlier name are left behind.
-			this.UserSettingsStruct.NvRam.UnitName = new byte[16];
-			cUtils.CopyStringIntoByteArray(this.UserSettingsStruct.NvRam.UnitName, NewName, 0, 16);
+			this.UserSettingsStruct.NvRam.UnitName = new byte[Constants.UNIT_NAME_NUM_BYTES];
+			cUtils.CopyStringIntoByteArray(this.UserSettingsStruct.NvRam.UnitName, NewName, 0, Constants.UNIT_NAME_NUM_BYTES);
 		}
 
 		public void SetUserOptions(tsUserOptions NewOptions, bool MenuLock)

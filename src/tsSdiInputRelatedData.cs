@@ -10,7 +10,7 @@ namespace AMP1_8_M
     {
         public tsMainScreenData MainScreenData;
 
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = Constants.NumChannels)]
         public sbyte[] TrimLevel;
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
