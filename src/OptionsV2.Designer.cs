@@ -464,7 +464,7 @@ namespace AMP1_8_M
             this.AudioDelay.TabIndex = 3;
             this.AudioDelay.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.AudioDelay.SelectedItemChanged += new System.EventHandler(this.AudioDelay_SelectedItemChanged);
-            this.AudioDelay.Enter += new System.EventHandler(this.AudioDelay_Click);
+            this.AudioDelay.Enter += new System.EventHandler(this.AudioDelay_Enter);
             // 
             // indDelay
             // 

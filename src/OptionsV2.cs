@@ -87,17 +87,17 @@ namespace AMP1_8_M
         {
             if (ScreenSaverSelectionStrings == null)
             {
-                string[] str = new string[139];
-                str[0] = "Off";
+                string[] selections = new string[139];
+                selections[0] = "Off";
                 for (int i = 0; i < 115; i++)
                 {
-                    str[i + 1] = Convert.ToString(i + 5) + " min";
+                    selections[i + 1] = Convert.ToString(i + 5) + " min";
                 }
                 for (int i = 0; i < 23; i++)
                 {
-                    str[i + 116] = Convert.ToString(i + 2) + " hrs";
+                    selections[i + 116] = Convert.ToString(i + 2) + " hrs";
                 }
-                ScreenSaverSelectionStrings = str;
+                ScreenSaverSelectionStrings = selections;
             }
             return ScreenSaverSelectionStrings;
         }
@@ -303,7 +303,7 @@ namespace AMP1_8_M
             get { return _ToneTreble; }
             set 
             { 
-                _ToneTreble = ToneLimit( (sbyte)value );
+                _ToneTreble = ToneLimit( value );
                 dmnUpDownToneTreble.SelectedIndex = ToneConvertDbToSelectionIndex( _ToneTreble );
                 ToneControlVisuals();
             }
@@ -314,7 +314,7 @@ namespace AMP1_8_M
             get { return _ToneBass; }
             set 
             { 
-                _ToneBass = ToneLimit( (sbyte)value );
+                _ToneBass = ToneLimit( value );
                 dmnUpDownToneBass.SelectedIndex = ToneConvertDbToSelectionIndex( _ToneBass );
                 ToneControlVisuals();
             }
@@ -449,11 +449,11 @@ namespace AMP1_8_M
             if (ScreenSaveTime.SelectedIndex == 0) ret = 1440; // 24 hours in minutes
             else
             {
-                string[] str = ((string)ScreenSaveTime.Items[ScreenSaveTime.SelectedIndex]).Split(' ');
-                if (str.Length > 1)
+                string[] parts = ((string)ScreenSaveTime.Items[ScreenSaveTime.SelectedIndex]).Split(' ');
+                if (parts.Length > 1)
                 {
-                    if (str[1] == "min") ret = Convert.ToInt16(str[0]);
-                    if (str[1] == "hrs") ret = Convert.ToInt16(str[0]) * 60;
+                    if (parts[1] == "min") ret = Convert.ToInt16(parts[0]);
+                    if (parts[1] == "hrs") ret = Convert.ToInt16(parts[0]) * 60;
                 }
                 else ret = 0;
             }
@@ -678,7 +678,7 @@ namespace AMP1_8_M
         /// Wired to the Enter event. Focusing the box while it shows "Off" steps it to the next
         /// item, "4 ms", so the spinner starts from the smallest real delay.
         /// </summary>
-        private void AudioDelay_Click(object sender, EventArgs e)
+        private void AudioDelay_Enter(object sender, EventArgs e)
         {
             if (AudioDelay.SelectedIndex == AudioDelay.Items.Count - 1)
                 AudioDelay.SelectedIndex = AudioDelay.Items.Count - 2;
@@ -982,11 +982,7 @@ namespace AMP1_8_M
         /// </summary>
         private sbyte ToneConvertSelectionIndexToDb( byte SelectionIndex )
         {
-            sbyte ToneDb;
-
-            ToneDb = (sbyte)(12 - ( 2 * SelectionIndex ) );
-
-            return ToneDb;
+            return (sbyte)(12 - ( 2 * SelectionIndex ) );
         }
 
         /// <summary>
@@ -996,11 +992,7 @@ namespace AMP1_8_M
         /// </summary>
         private int ToneConvertDbToSelectionIndex( sbyte DbValue )
         {
-            int ToneDb;
-
-            ToneDb = (12 - DbValue) / 2;
-
-            return ToneDb;
+            return (12 - DbValue) / 2;
         }
 
         #endregion

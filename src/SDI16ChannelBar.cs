@@ -402,14 +402,13 @@ namespace AMP1_8_M
             }
         }
 
-        public bool hasValidlabels
+        public bool hasValidLabels
         {
             get
             {
                 // Uses non-short-circuit & so every label's isTextValid getter runs, even after
                 // one of them returns false.
-                bool value = pairLabel1.isTextValid & pairLabel2.isTextValid & pairLabel3.isTextValid & pairLabel4.isTextValid & pairLabel5.isTextValid & pairLabel6.isTextValid & pairLabel7.isTextValid & pairLabel8.isTextValid;
-                return value;
+                return pairLabel1.isTextValid & pairLabel2.isTextValid & pairLabel3.isTextValid & pairLabel4.isTextValid & pairLabel5.isTextValid & pairLabel6.isTextValid & pairLabel7.isTextValid & pairLabel8.isTextValid;
             }
         }
         public tsMainScreenData data;
@@ -482,7 +481,7 @@ namespace AMP1_8_M
         /// with the lowest-numbered channel in the low bits. This matches the BitArray order used
         /// when loading.
         /// </summary>
-        public byte[] SpeakerOutPut()
+        public byte[] SpeakerOutput()
         {
             byte[] speakerAssigns;
 
@@ -503,9 +502,7 @@ namespace AMP1_8_M
         /// </summary>
         public byte fromBits(byte sp1, byte sp2, byte sp3, byte sp4)
         {
-            byte val;
-            val = Convert.ToByte(sp1 | (sp2 << 2) | (sp3 << 4) | (sp4 << 6));
-            return val;
+            return Convert.ToByte(sp1 | (sp2 << 2) | (sp3 << 4) | (sp4 << 6));
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace AMP1_8_M
 		{
 			get
 			{
-				return Inputs.hasValidlabels;
+				return Inputs.hasValidLabels;
 			}
 		}
 
@@ -62,11 +62,11 @@ namespace AMP1_8_M
 		{
 			get
 			{
-				_data.MainScreenData.PhaseLedsDisplayed = ((byte)255);
+				_data.MainScreenData.PhaseLedsDisplayed = Constants.DefaultPhaseLedsDisplayed;
 				// Each read rebuilds the fields from the current state of the controls. The struct
 				// is returned by value, so callers get a copy.
 				_data.MainScreenData.PairName = Inputs.PairNames();
-				_data.MainScreenData.SpeakerIconAssigns = Inputs.SpeakerOutPut();
+				_data.MainScreenData.SpeakerIconAssigns = Inputs.SpeakerOutput();
 				_data.MainScreenData.PhaseLedsDisplayed = this.sdiPhaseIndicators.PhaseIndicators;
 				this._data.TrimLevel = this.sdI16ChannelPairTrim.TrimLevels;
 				return _data;
