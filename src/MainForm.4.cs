@@ -418,7 +418,7 @@ namespace AMP1_8_M
 					NumberOfBytesToRead = Constants.GrpxFPGADataLength;
 
 					Version = VsUnit.GraphicsFpgaVersion.VString;
-					SNFragment = "848311";
+					SNFragment = Constants.GRPX_FPGA_PN;
 					FragmentName = "GRPX_8_FPGA";
 					break;
 
@@ -428,7 +428,7 @@ namespace AMP1_8_M
 					NumberOfBytesToRead = Constants.MainFPGADataLength;
 
 					Version = VsUnit.MainFpgaVersion.VString;
-					SNFragment = "848200";
+					SNFragment = Constants.MAIN_FPGA_PN;
 					FragmentName = "MAIN_FPGA";
 					break;
 
@@ -439,7 +439,7 @@ namespace AMP1_8_M
 					NumberOfBytesToRead = Constants.PICProgDataLength;
 					Error |= !CheckIfUnitHasBootloaderInstalled(ip, false);
 					Version = VsUnit.ApplicationVersion.VString;
-					SNFragment = "848308";
+					SNFragment = Constants.PIC_CODE_PN;
 					FragmentName = "PIC_8_MAIN";
 					// If the unit is in operational mode, try to putting it in bootload mode before reading.
 					if (!Error)
@@ -472,7 +472,7 @@ namespace AMP1_8_M
 					FileType = cProgrammingFiles.fileTypes.PICBlInstaller;
 					NumberOfBytesToRead = Constants.PICProgDataLength;
 					teUnitMode UnitMode = teUnitMode.UNIT_MODE_ERROR;
-					SNFragment = "848310";
+					SNFragment = Constants.PIC_BL_INSTALLER_PN;
 					FragmentName = "PIC_8_BL_INST";
 					Logging.WriteToLog(" - Checking if unit is in booload mode.");
 					UnitMode = CheckUnitMode(ref ip, null);
@@ -693,7 +693,7 @@ namespace AMP1_8_M
 			// needs only valid data.
 			SetupSend.Enabled = oneFound & (SdiFormsHaveValidData);
 			SetupSaveFile.Enabled = SdiFormsHaveValidData;
-			btnProgammingShowVersions.Enabled = true;
+			btnProgrammingShowVersions.Enabled = true;
 
 			sdiSetup1.TrimEnabled = Options.TrimMenuAccessAllowed;
 			sdiSetup2.TrimEnabled = Options.TrimMenuAccessAllowed;
@@ -760,7 +760,7 @@ namespace AMP1_8_M
 
 			// Programming Tab: Flash
 			tt.SetToolTip(ProgrammingCheckUpdates, "Check whether updated software \r\n exists on the Ralvoria website \r\n and download it if it does.");
-			tt.SetToolTip(btnProgammingShowVersions, "Show the versions of \r\n the local software update files \r\n and the versions in \r\n the selected AMP1-8-M.");
+			tt.SetToolTip(btnProgrammingShowVersions, "Show the versions of \r\n the local software update files \r\n and the versions in \r\n the selected AMP1-8-M.");
 			tt.SetToolTip(rdoFileUpdateNeeded, "Update only the firmware \r\n files that are out-of-date. \r\n Applies to both the update function \r\n for the selected unit and the \r\n Check For Updates button.");
 			tt.SetToolTip(rdoUpdateAll, "Update all firmware files regardless \r\n of whether they are out-of-date.  \r\n  Use only when directed to do so. \r\n Applies to both the update function \r\n for the selected unit and the \r\n Check For Updates button.");
 
@@ -815,7 +815,7 @@ namespace AMP1_8_M
 		{
 			if (UnitsRefresh.InvokeRequired)
 			{
-				UnitsRefresh.Invoke(new UnistViewRefreshDelegate(UnitsViewRefresh));
+				UnitsRefresh.Invoke(new UnitsViewRefreshDelegate(UnitsViewRefresh));
 				return;
 			}
 
@@ -900,7 +900,7 @@ namespace AMP1_8_M
 							{
 								if (row.ip != ip)
 								{
-									if (ip == @"169.254.1.1")
+									if (ip == Constants.DEFAULT_UNIT_IP)
 									{
 										rescan = true;
 										break;

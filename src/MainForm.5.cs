@@ -395,8 +395,8 @@ namespace AMP1_8_M
 				if (curLVItem.SubItems[3].Text.Contains("AMP1-8-M"))
 				{
 					// Figure out what unit this is.
-					string UnitIp = curLVItem.SubItems[0].Text;
-					string UnitMac = curLVItem.SubItems[2].Text;
+					string UnitIp = curLVItem.SubItems[(int)ColAddresses.IP].Text;
+					string UnitMac = curLVItem.SubItems[(int)ColAddresses.MAC].Text;
 					bool HasOldHardware = false;
 					bool DgvException = false;
 
@@ -978,7 +978,7 @@ namespace AMP1_8_M
 			// Only the default address gets the repeated ping, and only until a connection has
 			// succeeded once. The loop stops at the first failed ping, and sleeps 200 ms after
 			// each success.
-			if ((false == this.UC.DefaultIpAddressOk) && (ip == "169.254.1.1"))
+			if ((false == this.UC.DefaultIpAddressOk) && (ip == Constants.DEFAULT_UNIT_IP))
 			{
 				Logging.WriteToLog(" -- Default IP detected(" + ip + ")");
 				// Give about 1 second before failing.
@@ -1036,7 +1036,7 @@ namespace AMP1_8_M
 			Application.DoEvents();
 
 			// Mask is optional
-			if ( (null == mask) && (( -1 != UnitIndex ) && (UnitsView.SelectedItems[0].SubItems[3].Text.Trim() != "" ) ) )
+			if ( (null == mask) && (( Constants.INVALID_UNIT_INDEX != UnitIndex ) && (UnitsView.SelectedItems[0].SubItems[3].Text.Trim() != "" ) ) )
 			{
 				mask = UnitsView.SelectedItems[0].SubItems[3].Text;
 			}
@@ -1114,9 +1114,9 @@ namespace AMP1_8_M
 			for (int i = 0; (NewIP == null ) && (i < this.UnitsView.Items.Count); i++ )
 			{
 				// Column 2 holds the MAC and column 0 the IP. The first matching row wins.
-				if (( 1 < this.UnitsView.Items[i].SubItems.Count ) && (this.UnitsView.Items[i].SubItems[2].Text == mac))
+				if (( 1 < this.UnitsView.Items[i].SubItems.Count ) && (this.UnitsView.Items[i].SubItems[(int)ColAddresses.MAC].Text == mac))
 				{
-					NewIP = this.UnitsView.Items[i].SubItems[0].Text;
+					NewIP = this.UnitsView.Items[i].SubItems[(int)ColAddresses.IP].Text;
 				}
 			}
 
@@ -1138,7 +1138,7 @@ namespace AMP1_8_M
 			// IP is optional
             if ((null == ip) && (0 < this.UnitsView.SelectedItems.Count))
 			{
-				ip = UnitsView.SelectedItems[0].SubItems[0].Text;
+				ip = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
 			}
 
 			if (ip == null)
@@ -1220,7 +1220,7 @@ namespace AMP1_8_M
 			// On failure the default-IP flag is cleared and the unit selection index is reset to
 			// -1.
 			this.UC.DefaultIpAddressOk = false;
-			UnitIndex = -1;
+			UnitIndex = Constants.INVALID_UNIT_INDEX;
 
 			return null;
 		}
@@ -1248,7 +1248,7 @@ namespace AMP1_8_M
 				return;
 			}
 
-			string ip = UnitsView.SelectedItems[0].SubItems[0].Text;
+			string ip = UnitsView.SelectedItems[0].SubItems[(int)ColAddresses.IP].Text;
 			string mac = GetSelectedUnitMac();
 
 			Logging.WriteToLog("");
@@ -1264,7 +1264,7 @@ namespace AMP1_8_M
 			this.UC.UnitSendDisconnect();
 
 			// Disable the unit so we don't program it.
-			UnitIndex = -1;
+			UnitIndex = Constants.INVALID_UNIT_INDEX;
 			// Clearing the selection together with UnitIndex = -1 prevents a later operation from
 			// targeting the disconnected unit.
 			UnitsView.SelectedIndices.Clear();

@@ -27,7 +27,7 @@ namespace AMP1_8_M
 
         private delegate string USB_DriveSelectedValueDelegate();
 
-        private delegate void UnistViewRefreshDelegate();
+        private delegate void UnitsViewRefreshDelegate();
 
         /// <summary>
         /// Backed by a byte and numbered 0 to 3 in declaration order, so reordering members changes
