@@ -17,7 +17,7 @@ namespace AMP1_8_M {
 			this.sdiSetup2 = new AMP1_8_M.SDISetup();
 			this.tabPresets = new System.Windows.Forms.TabPage();
 			this.PresetPage = new AMP1_8_M.Controls.PresetPage();
-			this.tabPage3 = new System.Windows.Forms.TabPage();
+			this.tabOptions = new System.Windows.Forms.TabPage();
 			this.levelMeters = new AMP1_8_M.Controls.LevelMeters();
 			this.Options = new AMP1_8_M.OptionsV2();
 			this.tabEthernet = new System.Windows.Forms.TabPage();
@@ -49,7 +49,7 @@ namespace AMP1_8_M {
 			this.btnUnitsConfigIP = new System.Windows.Forms.Button();
 			this.UnitsRefresh = new System.Windows.Forms.Button();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
-			this.btnProgammingShowVersions = new System.Windows.Forms.Button();
+			this.btnProgrammingShowVersions = new System.Windows.Forms.Button();
 			this.ProgrammingCheckUpdates = new System.Windows.Forms.Button();
 			this.tabProgramming = new System.Windows.Forms.TabPage();
 			this.pnlProgramming = new System.Windows.Forms.Panel();
@@ -115,7 +115,7 @@ namespace AMP1_8_M {
 			this.tabSdi1.SuspendLayout();
 			this.tabSdi2.SuspendLayout();
 			this.tabPresets.SuspendLayout();
-			this.tabPage3.SuspendLayout();
+			this.tabOptions.SuspendLayout();
 			this.tabEthernet.SuspendLayout();
 			this.groupBox7.SuspendLayout();
 			this.groupBox6.SuspendLayout();
@@ -139,7 +139,7 @@ namespace AMP1_8_M {
 			this.tabControl.Controls.Add(this.tabSdi1);
 			this.tabControl.Controls.Add(this.tabSdi2);
 			this.tabControl.Controls.Add(this.tabPresets);
-			this.tabControl.Controls.Add(this.tabPage3);
+			this.tabControl.Controls.Add(this.tabOptions);
 			this.tabControl.Controls.Add(this.tabEthernet);
 			this.tabControl.Controls.Add(this.tabProgramming);
 			this.tabControl.Controls.Add(this.tabUSB);
@@ -201,15 +201,15 @@ namespace AMP1_8_M {
 			this.PresetPage.Size = new System.Drawing.Size(860, 360);
 			this.PresetPage.TabIndex = 0;
 			
-			this.tabPage3.Controls.Add(this.levelMeters);
-			this.tabPage3.Controls.Add(this.Options);
-			this.tabPage3.Location = new System.Drawing.Point(4, 22);
-			this.tabPage3.Name = "tabPage3";
-			this.tabPage3.Padding = new System.Windows.Forms.Padding(3);
-			this.tabPage3.Size = new System.Drawing.Size(868, 365);
-			this.tabPage3.TabIndex = 2;
-			this.tabPage3.Text = "Options";
-			this.tabPage3.UseVisualStyleBackColor = true;
+			this.tabOptions.Controls.Add(this.levelMeters);
+			this.tabOptions.Controls.Add(this.Options);
+			this.tabOptions.Location = new System.Drawing.Point(4, 22);
+			this.tabOptions.Name = "tabOptions";
+			this.tabOptions.Padding = new System.Windows.Forms.Padding(3);
+			this.tabOptions.Size = new System.Drawing.Size(868, 365);
+			this.tabOptions.TabIndex = 2;
+			this.tabOptions.Text = "Options";
+			this.tabOptions.UseVisualStyleBackColor = true;
 			
 			this.levelMeters.BackColor = Color.Transparent;
 			this.levelMeters.BottomMidLimit = -30;
@@ -507,7 +507,7 @@ namespace AMP1_8_M {
 			this.UnitsRefresh.UseVisualStyleBackColor = true;
 			this.UnitsRefresh.Click += new System.EventHandler(this.btnUnitsRefresh_Click);
 
-			this.groupBox1.Controls.Add(this.btnProgammingShowVersions);
+			this.groupBox1.Controls.Add(this.btnProgrammingShowVersions);
 			this.groupBox1.Controls.Add(this.ProgrammingCheckUpdates);
 			this.groupBox1.Font = new Font("Microsoft Sans Serif", 9.25f);
 			this.groupBox1.Location = new System.Drawing.Point(32, 13);
@@ -517,14 +517,14 @@ namespace AMP1_8_M {
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "Programming Files";
 			
-			this.btnProgammingShowVersions.Font = new Font("Microsoft Sans Serif", 8.25f);
-			this.btnProgammingShowVersions.Location = new System.Drawing.Point(13, 43);
-			this.btnProgammingShowVersions.Name = "btnProgammingShowVersions";
-			this.btnProgammingShowVersions.Size = new System.Drawing.Size(165, 23);
-			this.btnProgammingShowVersions.TabIndex = 1;
-			this.btnProgammingShowVersions.Text = "Show Local File Versions";
-			this.btnProgammingShowVersions.UseVisualStyleBackColor = true;
-			this.btnProgammingShowVersions.Click += new System.EventHandler(this.btnProgammingShowVersions_Click);
+			this.btnProgrammingShowVersions.Font = new Font("Microsoft Sans Serif", 8.25f);
+			this.btnProgrammingShowVersions.Location = new System.Drawing.Point(13, 43);
+			this.btnProgrammingShowVersions.Name = "btnProgrammingShowVersions";
+			this.btnProgrammingShowVersions.Size = new System.Drawing.Size(165, 23);
+			this.btnProgrammingShowVersions.TabIndex = 1;
+			this.btnProgrammingShowVersions.Text = "Show Local File Versions";
+			this.btnProgrammingShowVersions.UseVisualStyleBackColor = true;
+			this.btnProgrammingShowVersions.Click += new System.EventHandler(this.btnProgrammingShowVersions_Click);
 			
 			this.ProgrammingCheckUpdates.Enabled = false;
 			this.ProgrammingCheckUpdates.Font = new Font("Microsoft Sans Serif", 8.25f);
@@ -1068,7 +1068,7 @@ namespace AMP1_8_M {
 			this.tabSdi1.ResumeLayout(false);
 			this.tabSdi2.ResumeLayout(false);
 			this.tabPresets.ResumeLayout(false);
-			this.tabPage3.ResumeLayout(false);
+			this.tabOptions.ResumeLayout(false);
 			this.tabEthernet.ResumeLayout(false);
 			this.groupBox7.ResumeLayout(false);
 			this.groupBox6.ResumeLayout(false);

@@ -246,7 +246,7 @@ namespace AMP1_8_M
             tabControl.TabPages.Remove(tabSdi1);
             tabControl.TabPages.Remove(tabSdi2);
             tabControl.TabPages.Remove(tabPresets);
-            tabControl.TabPages.Remove(tabPage3);
+            tabControl.TabPages.Remove(tabOptions);
             // Under Mono the page left selected by the removals stays hidden until it is shown.
             tabControl.SelectedTab.Show();
         }
@@ -257,7 +257,7 @@ namespace AMP1_8_M
             DoUnitsListRefresh();
         }
 
-        private void btnProgammingShowVersions_Click(object sender, EventArgs e)
+        private void btnProgrammingShowVersions_Click(object sender, EventArgs e)
         {
             // The form stays disabled during the blocking network calls so that no second request
             // can start. It is enabled again only after the dialog closes.
@@ -895,7 +895,7 @@ namespace AMP1_8_M
         private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabSdi1;
         private System.Windows.Forms.TabPage tabSdi2;
-        private System.Windows.Forms.TabPage tabPage3;
+        private System.Windows.Forms.TabPage tabOptions;
         private System.Windows.Forms.TabPage tabEthernet;
         private System.Windows.Forms.TabPage tabProgramming;
         private System.Windows.Forms.Panel panel1;
@@ -913,7 +913,7 @@ namespace AMP1_8_M
         private System.Windows.Forms.Button btnUnitsConfigIP;
         private System.Windows.Forms.Button UnitsRefresh;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Button btnProgammingShowVersions;
+        private System.Windows.Forms.Button btnProgrammingShowVersions;
         private System.Windows.Forms.Button ProgrammingCheckUpdates;
         private SDISetup sdiSetup2;
         private System.Windows.Forms.ListView UnitsView;

@@ -242,7 +242,7 @@ namespace AMP1_8_M.Tests
             {
                 Select(Ip1);
                 App.Answer = f => { if (f is CurrentVersionDialog) Labels = LabelsOf(f); return null; };
-                App.Call("btnProgammingShowVersions_Click", null, EventArgs.Empty);
+                App.Call("btnProgrammingShowVersions_Click", null, EventArgs.Empty);
 
                 Assert.Equal(new[] { "Current Unit Version" }, Captions(Mark));
                 // The unit's column: unit.py defaults; the files' column: ftpfiles.py defaults.
@@ -356,7 +356,7 @@ namespace AMP1_8_M.Tests
                 Assert.Equal(-1, App.Get<int>("UnitIndex"));
                 Dictionary<string, string> Labels = null;
                 App.Answer = f => { if (f is CurrentVersionDialog) Labels = LabelsOf(f); return null; };
-                App.Call("btnProgammingShowVersions_Click", null, EventArgs.Empty);
+                App.Call("btnProgrammingShowVersions_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "Unable to Get Version Information", "Unable to Get Version Information", "Current Unit Version" },
                     Captions(Mark));
                 Assert.Equal("N/A", Labels["lblApplicationVersion"]);

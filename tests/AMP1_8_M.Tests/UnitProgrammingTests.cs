@@ -90,7 +90,7 @@ namespace AMP1_8_M.Tests
 
                 // The unit now reports the files' versions, so an update as needed writes nothing.
                 App.Run(() => App.Get<RadioButton>("rdoFileUpdateNeeded").Checked = true);
-                Assert.Equal(new[] { "Current Unit Version: " }, Handler("btnProgammingShowVersions_Click"));
+                Assert.Equal(new[] { "Current Unit Version: " }, Handler("btnProgrammingShowVersions_Click"));
                 cVersionSetUnit Unit = App.Get<cVersionSetUnit>("VsUnit");
                 Assert.Equal(new[] { "01.16", "01.12" }, new[] { Unit.MainFpgaVersion.VString, Unit.GraphicsFpgaVersion.VString });
                 Assert.Equal(0, Count(Update("Update not Needed: The software in this unit is already current."), Match));
