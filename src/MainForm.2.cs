@@ -766,7 +766,7 @@ namespace AMP1_8_M
             {
                 ToBeChecked.DisplayText = "Getting file list from FTP site.\nThis may take a minute ...";
                 ToBeChecked.Refresh();
-                ret = ftp.CheckForUdpates(); 
+                ret = ftp.CheckForUpdates(); 
             }
             catch (Exception x)
             {

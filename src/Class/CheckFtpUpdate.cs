@@ -13,7 +13,7 @@ namespace AMP1_8_M.Class
         /// Lists the files available on the update server.
         /// </summary>
         /// <returns>The file names, one per line.</returns>
-        public string CheckForUdpates()
+        public string CheckForUpdates()
         {
             FtpWebRequest Request = (FtpWebRequest)WebRequest.Create("ftp://updates.example/ProdUpdate/AMP1-8-M/");
             Request.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
