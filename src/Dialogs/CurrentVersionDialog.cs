@@ -408,7 +408,6 @@ namespace AMP1_8_M.Dialogs
         /// </summary>
         private void CurrentVersion_Load(object sender, EventArgs e)
         {
-            string Not_Applicable = "N/A";
             CenterToParent();
 
             // A null unit set means no unit reported; every remote column then shows "N/A" instead
@@ -429,13 +428,13 @@ namespace AMP1_8_M.Dialogs
             } 
             else
             {
-				lblApplicationVersion.Text = Not_Applicable;
-                lblBootloaderVersion.Text = Not_Applicable;
-                lblNvRam.Text = Not_Applicable;
-                lblMainFPGA.Text = Not_Applicable;
-                lblGraphicsFPGA.Text = Not_Applicable;
-                lblMainBoardRev.Text = Not_Applicable;
-                lblFrontPnlBoardRev.Text = Not_Applicable;
+				lblApplicationVersion.Text = Constants.NotApplicable;
+                lblBootloaderVersion.Text = Constants.NotApplicable;
+                lblNvRam.Text = Constants.NotApplicable;
+                lblMainFPGA.Text = Constants.NotApplicable;
+                lblGraphicsFPGA.Text = Constants.NotApplicable;
+                lblMainBoardRev.Text = Constants.NotApplicable;
+                lblFrontPnlBoardRev.Text = Constants.NotApplicable;
             }
 
             // The local column is filled whether or not a unit is present, so a dialog opened
@@ -450,8 +449,8 @@ namespace AMP1_8_M.Dialogs
             lblFactoryPresetsLocal.Text = VsPf.PicFactorySet.VString;
 
             // The update files carry no board revision, so these always read "N/A".
-            lblMainBoardRevLocal.Text = Not_Applicable;
-            lblFrontPnlBoardRevLocal.Text = Not_Applicable;
+            lblMainBoardRevLocal.Text = Constants.NotApplicable;
+            lblFrontPnlBoardRevLocal.Text = Constants.NotApplicable;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
