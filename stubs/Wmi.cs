@@ -1,6 +1,6 @@
 // Stand-in for Windows' WMI service (System.Management), built in place of Mono's
 // System.Management, which throws on every call. Only the members that USBThumbDrive.cs and
-// MainForm.4.cs call are here. This machine has no WMI and no drive letters: every query
+// MainForm.FlashProgramming.cs call are here. This machine has no WMI and no drive letters: every query
 // finds nothing, so no USB disk is listed, and the watchers start but never raise an event.
 using System;
 using System.Collections.Generic;

@@ -23,7 +23,7 @@ PROG = {
 }
 # Documents: the name must start with a part-number-like 6-character prefix followed by "_"
 # (DoCheckForUpdates -> FilePartnumber + getLocalResourceFileName(PN + "_*.*")) and match
-# "*AMP1-8-M_README_*.pdf" / "*AMP1-8-M_MANUAL_*.pdf" (MainForm.2.cs btnReadme/btnManual).
+# "*AMP1-8-M_README_*.pdf" / "*AMP1-8-M_MANUAL_*.pdf" (MainForm.UnitSetupAndFiles.cs btnReadme/btnManual).
 DOCS = {"readme": ("848390", "AMP1-8-M_README"), "manual": ("848391", "AMP1-8-M_MANUAL")}
 MANAGER_NAME = "AMP1-8-M_MANAGER_V{}.txt"
 VERSION_RE = re.compile(r"^[0-9a-f]{2}\.[0-9a-f]{2}$")   # cVersion.VString round trip: two lowercase hex pairs

@@ -3,7 +3,7 @@
 
 Serves DIR read-only to the one user that src/Class/CheckFtpUpdate.cs logs in with, using
 Debian's python3-pyftpdlib.  NLST answers plain file names (CRLF-separated, sorted), which is
-what DoCheckForUpdates (MainForm.2.cs) parses; passive mode answers with the address the client
+what DoCheckForUpdates (MainForm.UnitSetupAndFiles.cs) parses; passive mode answers with the address the client
 connected to (--addr), so it works from another network namespace.  Fill DIR with ftpfiles.py.
 Usage: ftpserver.py --root DIR --addr ADDR [--port 21]
 """
