@@ -75,7 +75,7 @@ namespace AMP1_8_M
         {
             int ralvoriaProcessCount = 0;
 
-            Load_aryCMDargs(Environment.GetCommandLineArgs());
+            RemoveUnusedTabs(Environment.GetCommandLineArgs());
 
             // log program load state / report status
             Logging.WriteToLog("");
@@ -104,7 +104,7 @@ namespace AMP1_8_M
 
             //TCP-Port 9760
             Int32 port = 9760;
-            bool isAvailable = true;
+            bool isTcpPortFree = true;
             Logging.WriteToLog("TCP Port 9760: ");
             IPGlobalProperties ipGlobalProperties = IPGlobalProperties.GetIPGlobalProperties();
             TcpConnectionInformation[] tcpConnInfoArray = ipGlobalProperties.GetActiveTcpConnections();
@@ -113,7 +113,7 @@ namespace AMP1_8_M
                 // Active TCP connections are compared here, listening ports below.
                 if (tcpi.LocalEndPoint.Port == port)
                 {
-                    isAvailable = false;
+                    isTcpPortFree = false;
                     break;
                 }
             }
@@ -121,11 +121,11 @@ namespace AMP1_8_M
             {
                 if (tcpl.Port == port)
                 {
-                    isAvailable = false;
+                    isTcpPortFree = false;
                     break;
                 }
             }
-            if (false == isAvailable)
+            if (false == isTcpPortFree)
             {
                 Logging.WriteToLog(" - is in use.");
             }
@@ -135,7 +135,7 @@ namespace AMP1_8_M
             }
             //UDP-Port 30303
             port = 30303;
-            bool isAvailableU = true;
+            bool isUdpPortFree = true;
             Logging.WriteToLog("UDP Port 30303: ");
             // Any UDP listener already bound to the discovery port marks it as in use.
             IPEndPoint[] udpListeners = ipGlobalProperties.GetActiveUdpListeners();
@@ -143,11 +143,11 @@ namespace AMP1_8_M
             {
                 if (uipi.Port == port)
                 {
-                    isAvailableU = false;
+                    isUdpPortFree = false;
                     break;
                 }
             }
-            if (false == isAvailableU)
+            if (false == isUdpPortFree)
             {
                 Logging.WriteToLog(" - is in use.");
             }
@@ -158,7 +158,7 @@ namespace AMP1_8_M
 
             // Uses the non-short-circuit | so all three conditions are evaluated. Any one of them
             // makes the program close before it touches the network.
-            if (0 < ralvoriaProcessCount | false == isAvailableU | false == isAvailable)
+            if (0 < ralvoriaProcessCount | false == isUdpPortFree | false == isTcpPortFree)
             {
                 MessageBox.Show("One of the ports used by this program is not available.  This may be due to running multiple Ralvoria applications at one time.  Please close all other running applications, and restart this one.", "Port Unavailable", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 Logging.WriteToLog("Program exiting because port not available or multiple instances running.");
@@ -240,7 +240,7 @@ namespace AMP1_8_M
         /// Removes the tabs not used by this unit.
         /// </summary>
         /// <param name="args">List of arguments.</param>
-        private void Load_aryCMDargs(string[] args)
+        private void RemoveUnusedTabs(string[] args)
         {
             // These tabs are always removed. The argument array is not read.
             tabControl.TabPages.Remove(tabSdi1);
