@@ -219,7 +219,7 @@ namespace AMP1_8_M
         }
 
         // This function is called to populate the discovery window.
-        private delegate void AddTolstDiscoveredDevices(object o);
+        private delegate void AddDiscoveryEntryDelegate(object o);
         /// <summary>
         /// Reached through ResultsView.Invoke, so it runs on the UI thread. This overload matches
         /// the delegate's object parameter.
@@ -271,7 +271,6 @@ namespace AMP1_8_M
             }
         }
         // ReceiveCallback handles each reply and posts the next receive.
-        private delegate void AsyncCallback(IAsyncResult ar);
         public void ReceiveCallback(IAsyncResult ar)
         {
             // u is a copy of the struct, so EndReceive writes the sender into u.EP and Udp.EP
@@ -301,7 +300,7 @@ namespace AMP1_8_M
                     }
 
                     // Add the list of discovered units to the other thread
-                    ResultsView.Invoke(new AddTolstDiscoveredDevices(AddDiscoveryEntry), reply);
+                    ResultsView.Invoke(new AddDiscoveryEntryDelegate(AddDiscoveryEntry), reply);
                 }
             }
         }
