@@ -80,18 +80,11 @@ namespace AMP1_8_M.Dialogs
 				return;
 			}
 			int length = tb.Text.Length;
-			if (length > 0)
+			if (length > 20)
 			{
-				if (length > 20)
-				{
-					tb.Text = tb.Text.Substring(0, 20);
-				}
-				this.btnEnter.Enabled = this.IV.FileNameValidate(tb);
+				tb.Text = tb.Text.Substring(0, 20);
 			}
-			else
-			{
-				this.btnEnter.Enabled = this.IV.FileNameValidate(tb);
-			}
+			this.btnEnter.Enabled = this.IV.FileNameValidate(tb);
 		}
 
 		private void USBFileName_Load(object sender, System.EventArgs e)
